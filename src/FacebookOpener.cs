@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class FacebookOpener : MouseEnabledMonoBehaviour {
+	
+	private string facebookApp = "fb://profile/FACEBOOK_PAGE_ID";
+	private string facebookAddress = "http://www.facebook.com/examplegamepage";
+	
+	
+	public override void StartCall() {
+		
+	}
+	
+	public override void UpdateCall() {
+		
+	}
+	
+	public override void MouseClicked(GameObject hitGO) {
+		OpenFacebookPage();
+	}
+	
+	private void OpenFacebookPage() {
+		float start = Time.timeSinceLevelLoad;
+		Application.OpenURL(facebookApp);
+		// Opens the web page when under one second of level time passes across the app-link call.
+		if(Time.timeSinceLevelLoad - start <= 1.0f) {
+			Application.OpenURL(facebookAddress);	
+		}
+		
+	}
+}

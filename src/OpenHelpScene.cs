@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class OpenHelpScene : MouseEnabledMonoBehaviour {
+	
+	public override void StartCall() {
+		
+	}
+
+	public override void UpdateCall() {
+		
+	}
+	
+	public override void MouseClicked(GameObject hitGO){
+		GameObject gameObject = GameObject.Find ("Game");
+		Game gameParent = gameObject.GetComponent<Game>();
+		// Needs an object named Game, and stores the menu as its previousScene before opening
+		// help.
+		gameParent.previousScene = Common.MENU_SCENE;
+		Application.LoadLevel(Common.HELP_SCENE);
+    }
+}

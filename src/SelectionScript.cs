@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SelectionScript : MonoBehaviour {
+
+		public Material selectionSkin;
+
+
+		private void Start () {
+
+		}
+
+
+
+		void Update () {
+
+		}
+
+}
