@@ -2,6 +2,23 @@ using UnityEngine;
 
 public class Common : MonoBehaviour {
 	
+	// Numbers.
+	public const int ZERO = 0;
+	public const int ONE = 1;
+	public const int TWO = 2;
+	public const int THREE = 3;
+	public const int FOUR = 4;
+	public const int FIVE = 5;
+	public const int SIX = 6;
+	public const int SEVEN = 7;
+	public const int EIGHT = 8;
+	public const int NINE = 9;
+	public const int FORTY = 40;
+	public const int FIFTY = 50;
+	public const int EIGHTY = 80;
+	public const int HUNDRED = 100;
+	public const float HALF = 0.5f;
+	
 	// Game specific variables.
 	public static string HUMMER_IN_GAME_NAME = "Hummer_prefab(Clone)";
 	/// <summary>
