@@ -91,23 +91,21 @@ public class Tower : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Started by TowerRange for one shot. A tower still being dragged does not shoot. The bullet
-	/// leaves from BASE/TOP/nozzle (the tower's own position if it has none) along the normalized
-	/// direction to the target, with the enemy, which the missiles and bombers steer at.
+	/// Started by TowerRange for one shot. The bullet leaves from BASE/TOP/nozzle (the tower's own
+	/// position if it has none) along the normalized direction to the target, with the enemy, which
+	/// the missiles and bombers steer at.
 	/// </summary>
 	public IEnumerator Fire(GameObject enemy, Vector3 target) {
-		if (isInBattleField) {
-			Vector3 position = transform.position;
-			
-			Transform nozzle = transform.Find("BASE/TOP/nozzle");
-			if (nozzle != null) {
-				position = nozzle.position;
-			}
-			
-			Vector3 direction = (target - position).normalized;
-			
-			Scene.GetScene().GetBulletPool().Pull(type, position, direction, enemy);
+		Vector3 position = transform.position;
+		
+		Transform nozzle = transform.Find("BASE/TOP/nozzle");
+		if (nozzle != null) {
+			position = nozzle.position;
 		}
+		
+		Vector3 direction = (target - position).normalized;
+		
+		Scene.GetScene().GetBulletPool().Pull(type, position, direction, enemy);
 		yield break;
 	}
 	
