@@ -72,9 +72,9 @@ public class AchievementDisplay : MonoBehaviour {
 				// Velocity fades linearly from the release speed to zero as t goes from 0 to 1.
 				float lerpVelocity = Mathf.Lerp (scrollVelocity,0,t);
 				scrollPosition.y += lerpVelocity * Time.deltaTime;
-				// The stop test compares t against 0.5, so velocity is cleared once t reaches 0.5,
-				// a quarter second after release.
-				if(t>=inertiaDuration){scrollVelocity = 0;}
+				// Velocity is cleared once t reaches 1, inertiaDuration after release, when the
+				// fade has reached zero.
+				if(t>=1){scrollVelocity = 0;}
 			}
 			return;
 		}
