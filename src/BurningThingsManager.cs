@@ -24,7 +24,7 @@ public class BurningThingsManager : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	
+		CreateFireAndOtherEffects(GameObject.Find("Game").GetComponent<Game>().mapNo);
 	}
 	
 	// Update is called once per frame

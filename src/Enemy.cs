@@ -642,6 +642,7 @@ public class Enemy : MonoBehaviour, EventListener {
             isKilled = true;
             RemoveEMP_ElectricBolt();
             Accountant.EnemyDied(type);
+            DisplayPrice();
             DestroyMe(collider);
         }
     }

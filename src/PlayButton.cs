@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Acts only while its renderer is enabled and then hides itself, so each wave can be started once;
-/// SetScene must be called before the first click.
+/// Start hands it the scene from SceneController.
 /// </summary>
 public class PlayButton : MonoBehaviour 
 {
@@ -16,6 +16,7 @@ public class PlayButton : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		SetScene(GameObject.Find("SceneController").GetComponent<Scene>());
 	}
 	
 	// Update is called once per frame
