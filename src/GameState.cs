@@ -532,18 +532,17 @@ public class GameState : MonoBehaviour, EventListener
 	}
 
 	/// <summary>
-	/// Packs vectors as x, y, z triplets. The loop runs from 0 to arraySize inclusive, so it writes
-	/// arraySize + 1 vectors. For example, a counter of 2 yields 9 floats taken from slots 0, 1 and
-	/// 2.
+	/// Packs the first arraySize vectors as x, y, z triplets. For example, a counter of 2 yields 6
+	/// floats taken from slots 0 and 1.
 	/// </summary>
 	private float[] ConvertToFloatArray(Vector3[] vector3Array, int arraySize){
 		float[] floatArray = null;
 		// With a counter of zero the result is null, and the caller then writes nothing. An older
 		// array saved under that key stays in PlayerPrefs.
 		if(arraySize > 0){
-			floatArray = new float[(arraySize+1)*3];
+			floatArray = new float[arraySize*3];
 			int index = 0;
-			for (int i = 0; i <= arraySize;i++){
+			for (int i = 0; i < arraySize;i++){
 				floatArray[index] = vector3Array[i].x;
 				index++;
 				floatArray[index] = vector3Array[i].y;

@@ -84,8 +84,8 @@ public class MoveAnObject : MonoBehaviour {
 	
 	public void MoveCall(GameObject objectToMove)
 	{
-		// Nothing moves while isAffectedByPause is true, which is its default.
-		if(canMove && !isAffectedByPause)
+		// With isAffectedByPause true, its default, the object holds still while the game is paused.
+		if(canMove && !(isAffectedByPause && PauseButton.IsPaused))
 		{
 			float distCovered = totalDistance - (targetPosition - objectToMove.transform.position).magnitude;
 			// Arrival is a box of half-width deltaDis on each axis (0.5 unless set), so the object
