@@ -43,6 +43,8 @@ namespace UnityEngine
 		static bool pressPending;
 		static bool releasePending;
 		internal static string typed = "";
+		internal static Touch? touch;
+		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		static string prefsPath;
 
@@ -154,6 +156,8 @@ namespace UnityEngine
 			mousePosition = Vector3.zero;
 			mouseHeld = mouseDown = mouseUp = pressPending = releasePending = false;
 			typed = "";
+			touch = null;
+			axes.Clear();
 			Screen.width = Screen.DefaultWidth;
 			Screen.height = Screen.DefaultHeight;
 			Screen.dpi = Screen.DefaultDpi;
@@ -185,6 +189,23 @@ namespace UnityEngine
 			if (!held && mouseHeld)
 				releasePending = true;
 			mouseHeld = held;
+		}
+
+		/// <summary>One finger on the screen from the next Step on, until ClearTouch.</summary>
+		public static void SetTouch(TouchPhase phase, Vector2 position, Vector2 deltaPosition)
+		{
+			touch = new Touch { fingerId = 0, phase = phase, position = position, deltaPosition = deltaPosition, deltaTime = Time.deltaTime };
+		}
+
+		public static void ClearTouch()
+		{
+			touch = null;
+		}
+
+		/// <summary>Input.GetAxis(axisName) reads value from now on.</summary>
+		public static void SetAxis(string axisName, float value)
+		{
+			axes[axisName] = value;
 		}
 
 		public static void Type(string text)

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Input, Touch and TouchPhase: the mouse the player sets (button 0 with Unity's down/held/up frames); axes and touches idle.
+// Stand-in for UnityEngine.Input, Touch and TouchPhase: the mouse the player sets (button 0 with Unity's down/held/up frames); axes and one touch idle unless the player sets them.
 namespace UnityEngine
 {
 	public enum TouchPhase
@@ -27,9 +27,13 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.mouseUp; }
 
-		public static float GetAxis(string axisName) { return 0f; }
+		public static float GetAxis(string axisName)
+		{
+			float value;
+			return Engine.axes.TryGetValue(axisName, out value) ? value : 0f;
+		}
 
-		public static int touchCount { get { return 0; } }
-		public static Touch[] touches { get { return new Touch[0]; } }
+		public static int touchCount { get { return Engine.touch.HasValue ? 1 : 0; } }
+		public static Touch[] touches { get { return Engine.touch.HasValue ? new Touch[] { Engine.touch.Value } : new Touch[0]; } }
 	}
 }
