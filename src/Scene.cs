@@ -125,6 +125,9 @@ public class Scene : MonoBehaviour {
 		healthDisplayTextMesh = healthDisplayGT.GetComponent<TextMesh>();
 		cashTextMesh = cashGT.GetComponent<TextMesh>();
 		waveCountTextMesh = waveCountDisplayGT.GetComponent<TextMesh>();
+		// The shown cash starts at prevCash; UpdateGameStatistics counts it to the bank balance
+		// when they differ, so a replay at the same cash shows it too.
+		cashTextMesh.text = "" + prevCash;
 		
 		healthDisplayGT.renderer.enabled = true;
 		cashGT.renderer.enabled = true;
