@@ -85,7 +85,9 @@ public static class BattleScene
 		Build.Look(Build.Scale(Build.Make("BattleField_prefab", null, 0, 0, 3.2f), width, height));
 		Build.Look(Build.Scale(Build.Make("BattleField_topLayer", null, 0, 0, 3.1f), width, height));
 		Build.Look(Build.Scale(Build.Make(Common.FIELD_GRID, null, 0, 0, 3.05f), width, height));
-		Build.Box(Build.Make("Hidden_BattleField_prefab", null, 0, 0, 3f), width, height, 1);
+		// The plane a dragged tower follows reaches past the field, so a drop beyond its edge lands
+		// outside it and is refused.
+		Build.Box(Build.Make("Hidden_BattleField_prefab", null, 0, 0, 3f), 2 * width, 2 * height, 1);
 	}
 
 	/// <summary>
