@@ -136,6 +136,7 @@ public class ScoreBoard {
         SetLife(GameDepot.GetLife());
         tempLife = 0;
         tempBankBalance = 0;
+		tempBankBalanceNonRedeemable = 0;
 		
 		FastForwardButton.Reset();
 		PauseButton.Reset();
@@ -144,6 +145,7 @@ public class ScoreBoard {
 	public static void ClearTempVariables() {
 		tempLife = 0;
 		tempBankBalance = 0;	
+		tempBankBalanceNonRedeemable = 0;
 	}
 	
 	public static void SetTotalPoints(int points) {

@@ -182,10 +182,12 @@ public class RuleTests : Harness
 		FastForwardButton.isFastForwardInProgress = true;
 		Enemy.fastForwardFactor = 2;
 		ScoreBoard.tempBankBalance = 5;
+		ScoreBoard.tempBankBalanceNonRedeemable = 400;
 		ScoreBoard.Reset();
 		Equal(new[] { (9, 1200), (11, 0), (7, 0), (8, 15) },
 			events.seen.Select(e => (e.type, e.type == 7 ? e.wave : e.type == 8 ? e.life : e.cash)));
-		Equal((50, 15, 0), (WaveDesigner.MAX_WAVE_COUNT, ScoreBoard.GetLife(), ScoreBoard.tempBankBalance));
+		// Kill money still pending from the last battle does not reach the next one.
+		Equal((50, 15, 0, 0), (WaveDesigner.MAX_WAVE_COUNT, ScoreBoard.GetLife(), ScoreBoard.tempBankBalance, ScoreBoard.tempBankBalanceNonRedeemable));
 		False(PauseButton.IsPaused || FastForwardButton.isFastForwardInProgress);
 		Equal(1f, Enemy.fastForwardFactor);
 
