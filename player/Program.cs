@@ -361,7 +361,7 @@ public static class Player
 	/// Puts every static field of the game's classes back to its value in a new process (arrays
 	/// and lists as fresh copies of it). The engine is not the game: it has Engine.Reset.
 	/// </summary>
-	static void ResetGameStatics()
+	public static void ResetGameStatics()
 	{
 		if (initialStatics == null) {
 			initialStatics = new Dictionary<FieldInfo, object>();

@@ -2,12 +2,9 @@
 // was before any test ran, its own PlayerPrefs file. A script exception, a failed load or a player
 // command error fails the test.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -17,7 +14,6 @@ using static Xunit.Assert;
 
 public abstract class Harness : IDisposable
 {
-	static readonly Dictionary<FieldInfo, object> initial = Snapshot();
 	static readonly Regex fault = new Regex(@"^(\w*Exception: |error: |Coroutine couldn't|Level '.*' couldn't)");
 
 	protected readonly string prefs = Path.Combine(Path.GetTempPath(), "td-test-" + Guid.NewGuid().ToString("N") + ".txt");
@@ -25,26 +21,11 @@ public abstract class Harness : IDisposable
 
 	protected Harness() => Fresh();
 
-	static Dictionary<FieldInfo, object> Snapshot()
-	{
-		var fields = new Dictionary<FieldInfo, object>();
-		foreach (Type type in typeof(Game).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)) {
-			RuntimeHelpers.RunClassConstructor(type.TypeHandle);
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly)
-					fields[f] = Copy(f.GetValue(null));
-		}
-		return fields;
-	}
-
-	static object Copy(object value) => value is Array || value is ArrayList ? ((ICloneable)value).Clone() : value;
-
 	/// <summary>Engine reset, game statics restored, output collected, PlayerPrefs from the test's file.</summary>
 	void Fresh()
 	{
 		Engine.Reset();
-		foreach (var f in initial)
-			f.Key.SetValue(null, Copy(f.Value));
+		Player.ResetGameStatics();
 		Engine.Output = log.Add;
 		Player.Echo = log.Add;
 		Engine.PrefsPath = prefs;
