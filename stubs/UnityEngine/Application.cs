@@ -28,8 +28,8 @@ namespace UnityEngine
 		public static bool isWebPlayer { get { return false; } }
 
 		// Takes effect at the end of the frame.
-		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
-		public static void LoadLevel(int index) { Engine.RequestLoad(index); }
+		public static void LoadLevel(string name) { Engine.RequestLoad(() => Engine.LoadLevel(name)); }
+		public static void LoadLevel(int index) { Engine.RequestLoad(() => Engine.LoadLevel(index)); }
 
 		public static void OpenURL(string url) { Engine.Write("url " + url); }
 	}

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: parts attached to a GameObject; MonoBehaviour runs coroutines.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -25,7 +24,6 @@ namespace UnityEngine
 		public bool CompareTag(string tag) { return owner.CompareTag(tag); }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
 		public Renderer renderer { get { return owner.renderer; } }
 		public Collider collider { get { return owner.collider; } }

@@ -27,9 +27,9 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<Object> pendingDestroys = new List<Object>();
 		static List<(Collider, Collider)> touching = new List<(Collider, Collider)>();
-		static bool building;
-		static List<MonoBehaviour> builtBehaviours = new List<MonoBehaviour>();
-		static object pendingLoad;
+		// While a scene builds: its behaviours, awoken once it is built; null otherwise.
+		static List<MonoBehaviour> builtBehaviours;
+		static Action pendingLoad;
 
 		internal static long frame;
 		internal static double time;
@@ -100,16 +100,10 @@ namespace UnityEngine
 				}
 			}
 			Triggers();
-			foreach (MonoBehaviour mb in Behaviours())
-				if (mb.started && Runs(mb))
-					Call(mb, "Update");
+			CallStarted("Update");
 			RunCoroutines();
-			foreach (MonoBehaviour mb in Behaviours())
-				if (mb.started && Runs(mb))
-					Call(mb, "LateUpdate");
-			foreach (MonoBehaviour mb in Behaviours())
-				if (mb.started && Runs(mb))
-					Call(mb, "OnGUI");
+			CallStarted("LateUpdate");
+			CallStarted("OnGUI");
 
 			Object[] doomed = pendingDestroys.ToArray();
 			pendingDestroys.Clear();
@@ -117,15 +111,17 @@ namespace UnityEngine
 				DestroyNow(o);
 			RemoveDestroyed();
 
-			if (pendingLoad != null)
-			{
-				object load = pendingLoad;
-				pendingLoad = null;
-				if (load is string name)
-					LoadLevel(name);
-				else
-					LoadLevel((int)load);
-			}
+			Action load = pendingLoad;
+			pendingLoad = null;
+			if (load != null)
+				load();
+		}
+
+		static void CallStarted(string method)
+		{
+			foreach (MonoBehaviour mb in Behaviours())
+				if (mb.started && Runs(mb))
+					Call(mb, method);
 		}
 
 		public static void Run(float seconds)
@@ -146,8 +142,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			pendingDestroys.Clear();
 			touching = new List<(Collider, Collider)>();
-			building = false;
-			builtBehaviours = new List<MonoBehaviour>();
+			builtBehaviours = null;
 			pendingLoad = null;
 			frame = 0;
 			time = 0;
@@ -194,7 +189,7 @@ namespace UnityEngine
 		/// <summary>One finger on the screen from the next Step on, until ClearTouch.</summary>
 		public static void SetTouch(TouchPhase phase, Vector2 position, Vector2 deltaPosition)
 		{
-			touch = new Touch { fingerId = 0, phase = phase, position = position, deltaPosition = deltaPosition, deltaTime = Time.deltaTime };
+			touch = new Touch { phase = phase, position = position, deltaPosition = deltaPosition, deltaTime = Time.deltaTime };
 		}
 
 		public static void ClearTouch()
@@ -231,9 +226,9 @@ namespace UnityEngine
 				Output(line);
 		}
 
-		internal static void RequestLoad(object nameOrIndex)
+		internal static void RequestLoad(Action load)
 		{
-			pendingLoad = nameOrIndex;
+			pendingLoad = load;
 		}
 
 		static void Load(SceneEntry scene)
@@ -245,18 +240,17 @@ namespace UnityEngine
 			Application.loadedLevelName = scene.name;
 			levelLoadTime = time;
 			builtBehaviours = new List<MonoBehaviour>();
-			building = true;
+			List<MonoBehaviour> built = builtBehaviours;
 			try
 			{
 				scene.build();
 			}
 			finally
 			{
-				building = false;
+				builtBehaviours = null;
 			}
-			foreach (MonoBehaviour mb in builtBehaviours)
+			foreach (MonoBehaviour mb in built)
 				AwakeIfReady(mb);
-			builtBehaviours = new List<MonoBehaviour>();
 			Write("load " + scene.name);
 		}
 
@@ -286,10 +280,16 @@ namespace UnityEngine
 			return false;
 		}
 
-		// May receive lifecycle calls and messages: live, active, awake, not pending destruction.
+		// Live, active, not pending destruction.
+		static bool Live(MonoBehaviour mb)
+		{
+			return !mb.destroyed && ActiveInScene(mb.gameObject) && !PendingDestroy(mb);
+		}
+
+		// May receive lifecycle calls and messages: live and awake.
 		static bool Receives(MonoBehaviour mb)
 		{
-			return mb.awoken && !mb.destroyed && ActiveInScene(mb.gameObject) && !PendingDestroy(mb);
+			return mb.awoken && Live(mb);
 		}
 
 		static bool Runs(MonoBehaviour mb)
@@ -304,18 +304,25 @@ namespace UnityEngine
 
 		internal static Component AddComponent(GameObject go, Type type)
 		{
-			Component c = (Component)Activator.CreateInstance(type, true);
-			c.gameObject = go;
-			go.components.Add(c);
-			components.Add(c);
+			Component c = Attach(go, type);
 			if (c is MonoBehaviour mb)
 				Awaken(mb);
 			return c;
 		}
 
+		// A new component of type on go, not yet awoken.
+		static Component Attach(GameObject go, Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c.gameObject = go;
+			go.components.Add(c);
+			components.Add(c);
+			return c;
+		}
+
 		static void Awaken(MonoBehaviour mb)
 		{
-			if (building)
+			if (builtBehaviours != null)
 				builtBehaviours.Add(mb);
 			else
 				AwakeIfReady(mb);
@@ -323,7 +330,7 @@ namespace UnityEngine
 
 		static void AwakeIfReady(MonoBehaviour mb)
 		{
-			if (mb.awoken || mb.destroyed || !ActiveInScene(mb.gameObject) || PendingDestroy(mb))
+			if (mb.awoken || !Live(mb))
 				return;
 			mb.awoken = true;
 			Call(mb, "Awake");
@@ -333,7 +340,7 @@ namespace UnityEngine
 		{
 			if (go.activeInHierarchy)
 			{
-				if (!building)
+				if (builtBehaviours == null)
 					foreach (MonoBehaviour mb in Tree(go).SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray())
 						AwakeIfReady(mb);
 			}
@@ -484,8 +491,10 @@ namespace UnityEngine
 			// Boxes in creation order, swept along x; pairs keep creation order (a created before b).
 			var boxes = new List<(int order, Collider collider, Vector3 min, Vector3 max)>();
 			foreach (Collider c in LiveColliders())
-				if (c.WorldBox(out Vector3 min, out Vector3 max))
-					boxes.Add((boxes.Count, c, min, max));
+			{
+				c.WorldBox(out Vector3 min, out Vector3 max);
+				boxes.Add((boxes.Count, c, min, max));
+			}
 			boxes.Sort((p, q) => p.min.x != q.min.x ? p.min.x.CompareTo(q.min.x) : p.order.CompareTo(q.order));
 			var found = new List<(int, int, Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
@@ -604,38 +613,31 @@ namespace UnityEngine
 
 		// ---- Instantiate ----
 
+		// Copies a GameObject, or the GameObject of a component (then returns the copied component).
 		internal static Object Clone(Object original, bool place, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject;
 			if (original is Component oc)
 				source = oc.gameObject;
-			if (source == null)
-			{
-				Object copy = original is Material m ? new Material(m) : original.ShallowCopy();
-				copy.name = original.name + "(Clone)";
-				copy.pendingDestroy = false;
-				return copy;
-			}
-
 			var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			var pairs = new List<(Component, Component)>();
 			GameObject root = CopyTree(source, null, map, pairs);
 			foreach ((Component from, Component to) in pairs)
 			{
 				CopyFields(from, to, map);
-				if (to is Renderer r && r.sharedMat != null)
-					r.sharedMat = new Material(r.sharedMat);
+				if (to is Renderer r && r.material != null)
+					r.material = new Material(r.material);
 			}
 			root.name = source.name + "(Clone)";
 			Transform rt = root.transform;
 			if (place)
 			{
-				rt.localPos = position;
+				rt.localPosition = position;
 				rt.localEuler = rotation.eulerAngles;
 			}
 			else
 			{
-				rt.localPos = source.transform.position;
+				rt.localPosition = source.transform.position;
 				rt.localEuler = source.transform.eulerAngles;
 			}
 			foreach ((Component from, Component to) in pairs)
@@ -652,9 +654,9 @@ namespace UnityEngine
 			map[source] = copy;
 			Transform st = source.transform, ct = copy.transform;
 			map[st] = ct;
-			ct.localPos = st.localPos;
+			ct.localPosition = st.localPosition;
 			ct.localEuler = st.localEuler;
-			ct.localScl = st.localScl;
+			ct.localScale = st.localScale;
 			if (parent != null)
 			{
 				ct.parentTransform = parent;
@@ -662,10 +664,7 @@ namespace UnityEngine
 			}
 			foreach (Component c in source.components.Skip(1))
 			{
-				Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
-				cc.gameObject = copy;
-				copy.components.Add(cc);
-				components.Add(cc);
+				Component cc = Attach(copy, c.GetType());
 				map[c] = cc;
 				pairs.Add((c, cc));
 			}

@@ -10,7 +10,6 @@ namespace UnityEngine
 		internal bool activeSelfFlag = true;
 		internal bool keptOnLoad;
 		internal bool isPrefab;
-		string tagName = "Untagged";
 
 		public GameObject() : this("New Game Object")
 		{
@@ -26,15 +25,10 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
 
-		public string tag
-		{
-			get { return tagName; }
-			set { tagName = value; }
-		}
+		public string tag { get; set; } = "Untagged";
 
-		public bool CompareTag(string tag) { return tagName == tag; }
+		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		public bool activeSelf { get { return activeSelfFlag; } }
 

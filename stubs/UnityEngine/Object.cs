@@ -35,8 +35,6 @@ namespace UnityEngine
 
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-		internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
-
 		public static Object Instantiate(Object original)
 		{
 			return Engine.Clone(original, false, Vector3.zero, Quaternion.identity);

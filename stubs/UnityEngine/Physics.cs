@@ -5,16 +5,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
 
-		internal virtual bool WorldBox(out Vector3 min, out Vector3 max)
-		{
-			min = max = Vector3.zero;
-			return false;
-		}
+		internal abstract void WorldBox(out Vector3 min, out Vector3 max);
 	}
 
 	// World box: centred on the position plus the (scaled) center, size times the world scale; never turned.
@@ -23,7 +19,7 @@ namespace UnityEngine
 		public Vector3 size { get; set; } = Vector3.one;
 		public Vector3 center { get; set; } = Vector3.zero;
 
-		internal override bool WorldBox(out Vector3 min, out Vector3 max)
+		internal override void WorldBox(out Vector3 min, out Vector3 max)
 		{
 			Vector3 scale = transform.lossyScale;
 			Vector3 mid = transform.position + Vector3.Scale(center, scale);
@@ -31,7 +27,6 @@ namespace UnityEngine
 			half = new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
 			min = mid - half;
 			max = mid + half;
-			return true;
 		}
 	}
 
@@ -60,9 +55,6 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		public int value;
-
-		public static implicit operator int(LayerMask mask) { return mask.value; }
-		public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
 	}
 
 	public static class Physics
@@ -79,8 +71,7 @@ namespace UnityEngine
 			var hits = new List<RaycastHit>();
 			foreach (Collider c in Engine.LiveColliders())
 			{
-				if (!c.WorldBox(out Vector3 min, out Vector3 max))
-					continue;
+				c.WorldBox(out Vector3 min, out Vector3 max);
 				Vector3 o = ray.origin;
 				if (o.x < min.x || o.x > max.x || o.y < min.y || o.y > max.y || max.z < o.z)
 					continue;

@@ -6,15 +6,8 @@ namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		internal Material sharedMat;
-
 		public bool enabled { get; set; } = true;
-
-		public Material material
-		{
-			get { return sharedMat; }
-			set { sharedMat = value; }
-		}
+		public Material material { get; set; }
 	}
 
 	public class MeshRenderer : Renderer
@@ -51,7 +44,7 @@ namespace UnityEngine
 			this.name = name;
 		}
 
-		public Material(Material source)
+		internal Material(Material source)
 		{
 			name = source.name;
 			colors = new Dictionary<string, Color>(source.colors);

@@ -14,42 +14,21 @@ namespace UnityEngine
 	{
 		internal Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
-		internal Vector3 localPos = Vector3.zero;
 		internal Vector3 localEuler = Vector3.zero;
-		internal Vector3 localScl = Vector3.one;
 
-		public Vector3 localPosition
-		{
-			get { return localPos; }
-			set { localPos = value; }
-		}
-
-		public Vector3 localScale
-		{
-			get { return localScl; }
-			set { localScl = value; }
-		}
+		public Vector3 localPosition { get; set; } = Vector3.zero;
+		public Vector3 localScale { get; set; } = Vector3.one;
 
 		public Vector3 lossyScale
 		{
-			get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); }
+			get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
 		}
 
 		// World position = parent position + local position scaled by the parent's world scale.
 		public Vector3 position
 		{
-			get { return parentTransform == null ? localPos : parentTransform.position + Vector3.Scale(localPos, parentTransform.lossyScale); }
-			set
-			{
-				if (parentTransform == null)
-				{
-					localPos = value;
-					return;
-				}
-				Vector3 d = value - parentTransform.position;
-				Vector3 s = parentTransform.lossyScale;
-				localPos = new Vector3(d.x / s.x, d.y / s.y, d.z / s.z);
-			}
+			get { return parentTransform == null ? localPosition : parentTransform.position + Vector3.Scale(localPosition, parentTransform.lossyScale); }
+			set { localPosition = parentTransform == null ? value : Unscale(value - parentTransform.position, parentTransform.lossyScale); }
 		}
 
 		// Rotations are Euler angles added along the parent chain and read back in [0, 360).
@@ -82,6 +61,11 @@ namespace UnityEngine
 			return parentTransform == null ? localEuler : parentTransform.WorldEuler() + localEuler;
 		}
 
+		static Vector3 Unscale(Vector3 v, Vector3 scale)
+		{
+			return new Vector3(v.x / scale.x, v.y / scale.y, v.z / scale.z);
+		}
+
 		static Vector3 Normalized(Vector3 e)
 		{
 			return new Vector3(Angle(e.x), Angle(e.y), Angle(e.z));
@@ -108,16 +92,8 @@ namespace UnityEngine
 				if (value != null)
 					value.children.Add(this);
 				position = worldPos;
-				localEuler = value == null ? worldEuler : worldEuler - value.WorldEuler();
-				if (value == null)
-				{
-					localScl = worldScale;
-				}
-				else
-				{
-					Vector3 s = value.lossyScale;
-					localScl = new Vector3(worldScale.x / s.x, worldScale.y / s.y, worldScale.z / s.z);
-				}
+				eulerAngles = worldEuler;
+				localScale = value == null ? worldScale : Unscale(worldScale, value.lossyScale);
 			}
 		}
 
@@ -133,8 +109,6 @@ namespace UnityEngine
 		}
 
 		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int index) { return children[index]; }
 
 		// A child by name or "child/grandchild" path, active or not.
 		public Transform Find(string name)
@@ -162,7 +136,6 @@ namespace UnityEngine
 
 		// Moves along the world axes in either space: nothing is turned here.
 		public void Translate(Vector3 translation) { position = position + translation; }
-		public void Translate(Vector3 translation, Space relativeTo) { position = position + translation; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z)); }
 
