@@ -10,7 +10,6 @@ public static class BattlePrefabs
 	public static GameObject upgradePanel;
 	public static GameObject cashCounter;
 	public static GameObject cashBundle;
-	public static GameObject priceDisplay;
 	public static GameObject optionsLayout;
 	public static GameObject smallExplosion;
 	public static GameObject bigExplosion;
@@ -160,9 +159,7 @@ public static class BattlePrefabs
 		panel.AddComponent<UpgradeAndSellHandler>();
 		for (int column = 1; column <= 2; column++) {
 			float y = column == 1 ? 2.5f : -2.5f;
-			GameObject button = Build.Scale(Build.Make("Button" + column, panel, 0, y, 0), 5.5f, 4.5f);
-			Build.Look(button);
-			Build.Box(button);
+			Build.Clickable("Button" + column, panel, 0, y, 5.5f, 4.5f);
 			Build.Text(Build.Make("Title" + column, panel, 0, y + 1.5f, -0.1f));
 			Build.Text(Build.Make("Amount" + column, panel, 0, y + 0.5f, -0.1f));
 			Build.Text(Build.Make("Power" + column, panel, 0, y - 0.5f, -0.1f));
@@ -198,7 +195,7 @@ public static class BattlePrefabs
 	/// </summary>
 	static void Coin()
 	{
-		priceDisplay = Build.Prefab("PriceDisplay_prefab");
+		GameObject priceDisplay = Build.Prefab("PriceDisplay_prefab");
 		Build.Text(priceDisplay);
 		priceDisplay.AddComponent<PriceDisplay>();
 
@@ -234,9 +231,11 @@ public static class BattlePrefabs
 			bullet.AddComponent<Bullet>();
 			bullets[family.Key] = bullet;
 		}
-		int[] firstOfFamily = { 11, 11, 11, 14, 14, 16, 16, 16, 19, 19, 21, 21, 21, 24, 24, 26, 26, 26 };
-		for (int type = 11; type <= 28; type++) {
-			bullets[type] = bullets[firstOfFamily[type - 11]];
+		// The higher tiers of a family shoot its first tier's bullet.
+		for (int type = 12; type <= 28; type++) {
+			if (!bulletNames.ContainsKey(type)) {
+				bullets[type] = bullets[type - 1];
+			}
 		}
 	}
 

@@ -272,9 +272,7 @@ public static class BattleScene
 			Common.INVENTORY_SLOW_TOWER_BASIC_NAME
 		};
 		for (int i = 0; i < names.Length; i++) {
-			GameObject item = Build.Scale(Build.Make(names[i], board, 0, 6 - 4 * i, 0), 3.5f, 3.5f);
-			Build.Look(item);
-			Build.Box(item);
+			GameObject item = Build.Clickable(names[i], board, 0, 6 - 4 * i, 3.5f, 3.5f);
 			Build.Sound(item);
 
 			DragAndDropper dropper = item.AddComponent<DragAndDropper>();

@@ -193,18 +193,12 @@ public static class Scenes
 		Build.GuiText(objectives);
 		objectives.AddComponent<Objectives>();
 		objectives.AddComponent<FontType2>();
-		GameObject page = Build.Scale(Build.Make("HelpPage", null, 0, -1), 10, 5, 1);
-		Build.Look(page);
-		Build.Box(page);
-		page.AddComponent<ActionExecuter_WithMouseClick>().sceneToOpen = "";
+		Build.Button<ActionExecuter_WithMouseClick>("HelpPage", null, 0, -1, 10, 5).sceneToOpen = "";
 		GameObject pointerTarget = Build.Make("PointerTarget", null, 4, -1);
 		GameObject pointer = Build.Make("Pointer", null, -4, -1, -1);
 		Build.Look(pointer);
 		pointer.AddComponent<TestScript>().newPosGo = pointerTarget;
-		GameObject back = Build.Scale(Build.Make("Back", null, -7, 4), 2, 1, 1);
-		Build.Look(back);
-		Build.Box(back);
-		back.AddComponent<SceneOpener_WithMouseClick>().sceneToOpen = Common.MENU_SCENE;
+		Build.Button<SceneOpener_WithMouseClick>("Back", null, -7, 4, 2, 1).sceneToOpen = Common.MENU_SCENE;
 	}
 
 	/// <summary>
@@ -304,9 +298,7 @@ public static class Scenes
 
 		Build.Button<NextLevel>("Next", null, 6, -4, 2, 1);
 		Build.Button<RestartButton>("Restart", null, 2, -4, 2, 1);
-		GameObject replay = Build.Scale(Build.Make("Level1Selector", null, -2, -4), 2, 1, 1);
-		Build.Look(replay);
-		Build.Box(replay);
+		Build.Clickable("Level1Selector", null, -2, -4, 2, 1);
 		Build.Button<MainMenuOpener>("Menu", null, -6, -4, 2, 1);
 	}
 
