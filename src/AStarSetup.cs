@@ -55,11 +55,17 @@ public class AStarSetup {
 
 	/// <summary>
 	/// Returns the nodes from startCell to targetCell (start first, target last), or null when the
-	/// target can't be reached. Every node's search state is cleared first and each run takes a
-	/// fresh AStar, so no run depends on an earlier one. isTemp is Radar's business: it decides
-	/// whether to keep the result.
+	/// target can't be reached or either cell lies off the 20 by 15 grid (an enemy not yet on the
+	/// field). Every node's search state is cleared first and each run takes a fresh AStar, so no
+	/// run depends on an earlier one. isTemp is Radar's business: it decides whether to keep the
+	/// result.
 	/// </summary>
 	public Node[] RunAStar(Vector2 startCell, Vector2 targetCell, bool isTemp) {
+		foreach(Vector2 cell in new Vector2[] { startCell, targetCell }) {
+			if(cell.x < 0 || cell.x >= FIELD_WIDTH || cell.y < 0 || cell.y >= FIELD_HEIGHT) {
+				return null;
+			}
+		}
 		foreach(Node node in battleField) {
 			node.isTargetNode = false;
 			node.parent = null;

@@ -115,6 +115,8 @@ public class RuleTests : Harness
 		// Selling the tower opens the bridge again.
 		radar.TowerRemoved(Cell(radar, 9, 7));
 		False(radar.IsPartOfBestPath(Cell(radar, 10, 8)));
+		// An enemy that has run Start but not Update still stands off the grid: no route, no throw.
+		Null(radar.FindBestPath(new Vector2(Common.ENEMY_START_LOC.x, Common.ENEMY_START_LOC.y), true));
 	}
 
 	[Fact]
