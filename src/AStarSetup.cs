@@ -32,13 +32,17 @@ public class AStarSetup {
 			for(int y = 0; y < FIELD_HEIGHT; y++) {
 				for(int i = x - 1; i <= x + 1; i++) {
 					for(int j = y - 1; j <= y + 1; j++) {
-						if((i != x || j != y) && i >= 0 && i < FIELD_WIDTH && j >= 0 && j < FIELD_HEIGHT) {
+						if((i != x || j != y) && IsOnGrid(i, j)) {
 							battleField[x, y].adjascentNodes.Add(battleField[i, j]);
 						}
 					}
 				}
 			}
 		}
+	}
+
+	private static bool IsOnGrid(int x, int y) {
+		return x >= 0 && x < FIELD_WIDTH && y >= 0 && y < FIELD_HEIGHT;
 	}
 
 	public Node[,] GetBattleField() {
@@ -61,10 +65,8 @@ public class AStarSetup {
 	/// result.
 	/// </summary>
 	public Node[] RunAStar(Vector2 startCell, Vector2 targetCell, bool isTemp) {
-		foreach(Vector2 cell in new Vector2[] { startCell, targetCell }) {
-			if(cell.x < 0 || cell.x >= FIELD_WIDTH || cell.y < 0 || cell.y >= FIELD_HEIGHT) {
-				return null;
-			}
+		if(!IsOnGrid((int)startCell.x, (int)startCell.y) || !IsOnGrid((int)targetCell.x, (int)targetCell.y)) {
+			return null;
 		}
 		foreach(Node node in battleField) {
 			node.isTargetNode = false;
