@@ -40,11 +40,14 @@ using System.Collections;
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			public void FindPath(Node sNode, Node tNode) {
-				// The open and closed lists are not cleared between calls, so nodes from an
-				// earlier search stay in them.
+				// Each call starts with empty open and closed lists and a start node without a
+				// parent, so nothing from an earlier search is left over.
 				isTargetFound = false;
+				openList.Clear();
+				closedList.Clear();
 				iStartNode = sNode;
 				iTargetNode = tNode;
+				iStartNode.parent = null;
 				openList.Add(iStartNode); 
 				while (!isTargetFound && openList.Count > 0) {
 					// Sorting puts the open node with the lowest cost first; it relies on Node's

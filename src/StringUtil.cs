@@ -49,12 +49,12 @@ public class StringUtil {
          findIndex = sentence.IndexOf("\\", startIndex);
          int loopBreaker = 0;
          while (findIndex != -1) {
-            // A backslash in the last position makes this read one character past the end.
-            char character = sentence[findIndex + Common.ONE];
-            if (character.Equals('n')) {
+            // A backslash in the last position has no character after it and is dropped.
+            if (findIndex + Common.ONE < sentence.Length && sentence[findIndex + Common.ONE].Equals('n')) {
                newSentence += sentence.Substring(startIndex, findIndex - startIndex) + "\n";
                startIndex = findIndex + Common.TWO;
             } else {
+               newSentence += sentence.Substring(startIndex, findIndex - startIndex);
                startIndex = findIndex + Common.ONE;
             }
  

@@ -117,6 +117,16 @@ public class RuleTests : Harness
 		False(radar.IsPartOfBestPath(Cell(radar, 10, 8)));
 		// An enemy that has run Start but not Update still stands off the grid: no route, no throw.
 		Null(radar.FindBestPath(new Vector2(Common.ENEMY_START_LOC.x, Common.ENEMY_START_LOC.y), true));
+
+		// One AStar asked the same twice finds the route again.
+		AStarSetup setup = new AStarSetup();
+		setup.Initiate();
+		Node[,] field = setup.GetBattleField();
+		field[19, 7].isTargetNode = true;
+		AStar aStar = new AStar { battleField = field };
+		aStar.FindPath(field[0, 7], field[19, 7]);
+		aStar.FindPath(field[0, 7], field[19, 7]);
+		True(aStar.IsTargetFound());
 	}
 
 	[Fact]
@@ -242,8 +252,11 @@ public class RuleTests : Harness
 	}
 
 	[Fact]
-	public void StringUtilWrapsBeforeTheWordThatReachesTheLimit()
+	public void StringUtilWrapsBeforeTheWordThatReachesTheLimitAndTurnsSlashNIntoANewline()
 	{
+		Equal("a\nb", StringUtil.FindAndReplaceSlashN("a\\nb"));
+		Equal("ab\nc", StringUtil.FindAndReplaceSlashN("a\\b\\nc"));
+		Equal("ab", StringUtil.FindAndReplaceSlashN("ab\\"));
 		Equal("ab \ncd ef ", StringUtil.SplitSentence("ab cd ef", 6));
 		Equal("ab cd \nef ", StringUtil.SplitSentence("ab cd ef", 7));
 		Equal("\nabcdefgh xy ", StringUtil.SplitSentence("abcdefgh xy", 5));
