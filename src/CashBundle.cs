@@ -103,9 +103,8 @@ public class CashBundle : MonoBehaviour {
 			
 			for(int i = 0; i < hits.Length; i++)
 			{
-				// Credits once per tap. Later taps can credit again, because nothing here stops a
-				// tap on a coin that is already moving.
-				if(hits[i].collider.gameObject == gameObject)
+				// Credits once: a tap on a coin that is already moving does nothing.
+				if(hits[i].collider.gameObject == gameObject && !isMoveCashBundle)
 				{
 					CreateTextDisplay();
 					Accountant.EnemyDied(enemyType);

@@ -82,7 +82,8 @@ public class FastForwardButton : MonoBehaviour{
 	
 	
 	/// <summary>
-	/// Only clears the flag and factors; Update shows the button again on its next frame.
+	/// Only clears the flag and factors, the bullets' too; Update shows the button again on its next
+	/// frame.
 	/// </summary>
 	public static void Reset()
 	{
@@ -90,6 +91,7 @@ public class FastForwardButton : MonoBehaviour{
 		Enemy.fastForwardFactor = 1f;
 		Tower.fire_interval_factor =1f;
 		WaveController.fastForwardFactor =1f;
+		Bullet.EnableFastForward2x(false);
 	}
 	
 	

@@ -10,6 +10,8 @@ public class TowerRange : MonoBehaviour {
 	public GameObject parentCube;
 	
 	private float fire_start_time;
+
+	private float emp_fire_time;
 	
 	private GameObject lockedEnemyGameObject;
 
@@ -46,6 +48,8 @@ public class TowerRange : MonoBehaviour {
 		// The EMP types fire at every enemy in the queue at once, not just the locked one.
 		if(parentTower.type == Tower.TYPE26 || parentTower.type == Tower.TYPE27 || parentTower.type == Tower.TYPE28) {
 			
+			emp_fire_time = fire_start_time;
+
 			for(int z = 0; z < enemiesInRange.Count; ++z) {
 				
 				GameObject enemyInRange = (GameObject) enemiesInRange[z];
@@ -57,7 +61,12 @@ public class TowerRange : MonoBehaviour {
 
 	private void RepeatFireIfEMP() {
 
-		if(parentTower.type == Tower.TYPE26 || parentTower.type == Tower.TYPE27 || parentTower.type == Tower.TYPE28){
+		// The queue is fired along with the locked enemy's shot, once on the frame it goes off, so
+		// the EMP types keep the firing interval too.
+		if((parentTower.type == Tower.TYPE26 || parentTower.type == Tower.TYPE27 || parentTower.type == Tower.TYPE28)
+			&& fire_start_time == Time.time && emp_fire_time != fire_start_time){
+
+			emp_fire_time = fire_start_time;
 
 			for(int z = 0; z < enemiesInRange.Count; ++z) {
 				
@@ -171,7 +180,11 @@ public class TowerRange : MonoBehaviour {
 			enemiesInRange.Remove(collider.gameObject);
 		}
 
-		ToggleFlamesIfRequired(false);
+		// The flames stay on while the locked enemy is still being fired at.
+		if(lockedEnemyGameObject == null) {
+
+			ToggleFlamesIfRequired(false);
+		}
 	}
 	
 	private void RepeatFire(GameObject enemyGameObject) {

@@ -1,6 +1,7 @@
 // Jobs 13 to 23 of shared/JOBS.md: the battle, reached from the intro through the menus.
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static Xunit.Assert;
@@ -198,6 +199,9 @@ public class BattleJobTests : Harness
 		NotNull(Find("BigExplosion_prefab(Clone)"));
 		RunUntil(() => ScoreBoard.GetWaveCount() == 1, 25, "the end of wave 1");
 		Equal(20 * ScoreBoard.enemiesKilled, ScoreBoard.GetBankBalance());
+		// The EMP shoots at its 3 s reload, not at every queued enemy each frame: its pool never
+		// needed more than two bullets.
+		InRange(Engine.Objects.Count(o => o.GetComponent<Bullet>() is Bullet b && b.type == Tower.TYPE26), 1, 2);
 	}
 
 	[Fact]
@@ -291,8 +295,12 @@ public class BattleJobTests : Harness
 		Equal((1f, 1f, 1f), (Enemy.fastForwardFactor, Tower.fire_interval_factor, WaveController.fastForwardFactor));
 		True(Shown("FastForwardButton"));
 
-		Do("click OptionsButton", "wait 0.1", "click OptionsLayout(Clone)/MainMenu", "wait 0.1");
+		// Left in fast forward: the next battle starts at normal speed, its bullets too.
+		Do("click FastForwardButton", "click OptionsButton", "wait 0.1", "click OptionsLayout(Clone)/MainMenu", "wait 0.1");
 		Equal(Common.MENU_SCENE, Loaded);
+		Do("click Play", "wait 0.1", "click Level1", "wait 0.1", "click Easy", "wait 2.2", "click StartWindow");
+		Equal((1f, 1f, 1f), (Enemy.fastForwardFactor, Tower.fire_interval_factor, WaveController.fastForwardFactor));
+		Equal(1f, typeof(Bullet).GetField("fastForwardFactor2x", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
 	}
 
 	[Fact]
@@ -413,6 +421,12 @@ public class BattleJobTests : Harness
 		Equal((cash + 20, kills + 1), (ScoreBoard.tempBankBalance, ScoreBoard.enemiesKilled));
 		Equal("$20", Text("PriceDisplay_prefab(Clone)"));
 		Vector3 price = Find("PriceDisplay_prefab(Clone)").transform.position;
+		// A tap on the flying coin pays nothing more.
+		Engine.SetMouse(ScreenPoint(Camera.main, coin.transform.position), true);
+		Engine.Step();
+		Engine.SetMouse(ScreenPoint(Camera.main, coin.transform.position), false);
+		Engine.Step();
+		Equal((cash + 20, kills + 1), (ScoreBoard.tempBankBalance, ScoreBoard.enemiesKilled));
 		Wait(0.2f);
 		True(Find("PriceDisplay_prefab(Clone)").transform.position.y > price.y);
 		True((coin.transform.position - counter).magnitude < away / 2);
