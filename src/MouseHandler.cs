@@ -141,7 +141,8 @@ public class MouseHandler : MonoBehaviour
 
 		hits = SortHits (hits);
 		// Up is sent to whatever is frontmost now, which may differ from the pressed object;
-		// MouseListener uses its hasClicked flag to tell a full click from a release elsewhere.
+		// MouseListener checks that the pressed object is still held to tell a full click from a
+		// release elsewhere.
 		if (hits.Length > 0 && !hits [0].collider.tag.Equals ("Scroll")) {
 			MouseUpUpdateListener (hits [0].collider.gameObject);
 

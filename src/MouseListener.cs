@@ -159,12 +159,12 @@ public abstract class MouseListener : MonoBehaviour, IMouseListener
 	}
 
 	/// <summary>
-	/// A release fires the click action only when the press also landed here; the flag is always
-	/// cleared afterwards.
+	/// A release fires the click action only when the press of the same gesture also landed here;
+	/// the flag is always cleared afterwards.
 	/// </summary>
 	public virtual void MouseButtonUpCall ()
 	{
-		if (hasClicked) {
+		if (hasClicked && MouseHandler.instance.IsHolding (gameObject)) {
 			MouseButtonUpAfterDownCall ();
 		}
 		hasClicked = false;

@@ -221,6 +221,9 @@ public class MenuJobTests : Harness
 			Equal(Common.MENU_SCENE, Loaded);
 		}
 		Equal(Common.MENU_SCENE, TheGame.previousScene);
+		// A press on Back released elsewhere, then a press elsewhere released on Back: no click.
+		Do("click Help", "wait 0.1", "drag Back 7 -4", "drag HelpPage -7 4", "wait 0.1");
+		Equal(Common.HELP_SCENE, Loaded);
 	}
 
 	[Fact]
