@@ -19,10 +19,11 @@ public class TwitterOpener : MouseEnabledMonoBehaviour {
 	}
 	
 	private void OpenTwitterPage() {
-		float start = Time.timeSinceLevelLoad;
+		float start = Time.realtimeSinceStartup;
 		Application.OpenURL(twitterApp);
-		// Opens the web page when under one second of level time passes across the app-link call.
-		if(Time.timeSinceLevelLoad - start <= 1.0f) {
+		// Opens the web page when under one second of real time passes across the app-link call;
+		// level time stands still within a frame.
+		if(Time.realtimeSinceStartup - start <= 1.0f) {
 			Application.OpenURL(twitterAddress);	
 		}
 		

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Application, RuntimePlatform, Screen, Time, Random, Debug and Resources: the player's settings,
-// game time, the seeded random generator and log lines (sent to Engine.Output).
+// game time, real time, the seeded random generator and log lines (sent to Engine.Output).
 namespace UnityEngine
 {
 	public enum RuntimePlatform
@@ -50,6 +50,9 @@ namespace UnityEngine
 		public static float deltaTime { get { return 1f / 30f; } }
 		public static float time { get { return (float)Engine.time; } }
 		public static float timeSinceLevelLoad { get { return (float)(Engine.time - Engine.levelLoadTime); } }
+		public static float realtimeSinceStartup { get { return (float)System.Diagnostics.Stopwatch.GetElapsedTime(started).TotalSeconds; } }
+
+		static readonly long started = System.Diagnostics.Stopwatch.GetTimestamp();
 	}
 
 	public sealed class Random
