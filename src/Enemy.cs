@@ -387,7 +387,7 @@ public class Enemy : MonoBehaviour, EventListener {
             MoveThroughLerp();
         }
         else if (pathIndex == (pathSize - 1)) {
-            startPos = endPos;
+            startPos = new Vector2(path[(int)pathIndex].x + distanceToCenterOfBlock_width, path[(int)pathIndex].y + (distanceToCenterOfBlock_height * 2));
             endPos = new Vector2(startPos.x + 2, startPos.y);
             MoveThroughLerp();
         }
@@ -667,7 +667,8 @@ public class Enemy : MonoBehaviour, EventListener {
 
     void Escape() {
         if (!isKilled) {
-            StartCoroutine(PlayAlarmSound());
+            // Run by the scene, so the alarm still stops after this enemy is destroyed.
+            Scene.GetScene().StartCoroutine(PlayAlarmSound());
             isKilled = true;
             // Counts an escaped enemy on the score board.
             ScoreBoard.tempLife++;

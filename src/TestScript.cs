@@ -13,10 +13,9 @@ public class TestScript : MonoBehaviour {
 
 		void Update () {
 
-				t += Time.deltaTime;
-				// t only reaches 1 at the moment movement stops, so the object halts at the last
-				// interpolated point, which can be short of the target.
+				// The frame that takes t to 1 or past still moves: Lerp clamps it to the target.
 				if (t < 1.0f) {
+						t += Time.deltaTime;
 						transform.position = Vector3.Lerp (startPos, newPosGo.transform.position, t);
 				}
 

@@ -44,6 +44,9 @@ public class TowerHoarding2 : MonoBehaviour {
 	private void ProcessTowerHoarding() {
 		 
 		if(Input.GetMouseButtonDown(0)) {
+
+			// A press elsewhere arms the release only while the range is shown, so that it hides it.
+			hasClicked = !isTowerRangeEnabled;
 						
 			Camera cam = FindCamera();
 			
