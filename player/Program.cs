@@ -65,7 +65,7 @@ public static class Player
 	public const int SWIPE_FRAMES = 5;
 
 	/// <summary>
-	/// Receives each line as it comes (Main prints them); null in tests.
+	/// Receives each line as it comes (Main prints them; the tests collect them).
 	/// </summary>
 	public static Action<string> Echo;
 
@@ -353,7 +353,7 @@ public static class Player
 
 	/// <summary>
 	/// Every static field of the game's classes with the value a new process gives it, taken at
-	/// the first Boot, before the game runs.
+	/// the first reset (the first Boot, or a test's set-up), before the game runs.
 	/// </summary>
 	static Dictionary<FieldInfo, object> initialStatics;
 

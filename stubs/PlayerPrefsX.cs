@@ -7,11 +7,11 @@ using UnityEngine;
 
 public class PlayerPrefsX
 {
-	public static bool SetFloatArray(string key, float[] a)
+	public static bool SetFloatArray(string key, float[] values)
 	{
-		string[] parts = new string[a.Length];
-		for (int i = 0; i < a.Length; i++) {
-			parts[i] = a[i].ToString("R", CultureInfo.InvariantCulture);
+		string[] parts = new string[values.Length];
+		for (int i = 0; i < values.Length; i++) {
+			parts[i] = values[i].ToString("R", CultureInfo.InvariantCulture);
 		}
 		PlayerPrefs.SetString(key, string.Join("|", parts));
 		return true;
@@ -24,10 +24,10 @@ public class PlayerPrefsX
 			return new float[0];
 		}
 		string[] parts = stored.Split('|');
-		float[] a = new float[parts.Length];
+		float[] values = new float[parts.Length];
 		for (int i = 0; i < parts.Length; i++) {
-			a[i] = float.Parse(parts[i], CultureInfo.InvariantCulture);
+			values[i] = float.Parse(parts[i], CultureInfo.InvariantCulture);
 		}
-		return a;
+		return values;
 	}
 }

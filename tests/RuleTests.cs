@@ -1,4 +1,4 @@
-// The rules the jobs rest on, each expectation worked out from the first commit's code.
+// The game's rules, tested on its own classes, each expectation worked out from their code.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -93,7 +93,7 @@ public class RuleTests : Harness
 		radar.startLoc = new Vector2(-13.2f, Cell(radar, 0, 7).y);
 		radar.targetLoc = new Vector2(12.5f, Cell(radar, 19, 7).y);
 		radar.Initialize(scene);
-		for (int y = 0; y < 15; y++) {
+		for (int y = 0; y < AStarSetup.FIELD_HEIGHT; y++) {
 			if (y != 7)
 				radar.SetAsNonWalkableGeneric(new Vector2(5, y));
 			if (y != 8)

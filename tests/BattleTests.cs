@@ -1,4 +1,4 @@
-// Jobs 13 to 23 of shared/JOBS.md: the battle, reached from the intro through the menus.
+// The battle, reached from the intro through the menus.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static Xunit.Assert;
 
-public class BattleJobTests : Harness
+public class BattleTests : Harness
 {
 	static readonly string Gun = Common.INVENTORY_GUN_BASIC2_NAME, Canon = Common.INVENTORY_CANON_BASIC2_NAME, Emp = Common.INVENTORY_SLOW_TOWER_BASIC_NAME;
 	static readonly string MenuButton = Common.INVENTORY_MENU_OPEN_BUTTON_NAME_PHONE;
@@ -32,7 +32,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job13_SetupWaitsForLevel1AndPreparesMapDifficultyAndWaves()
+	public void SetupWaitsForLevel1AndPreparesMapDifficultyAndWaves()
 	{
 		ToBattle(1, start: false);
 		Wait(2);
@@ -62,7 +62,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job14_WavesSpawnWalkTheBestPathCostLivesAndFollowEachOther()
+	public void WavesSpawnWalkTheBestPathCostLivesAndFollowEachOther()
 	{
 		ToBattle(1);
 		Wait(15.1f);
@@ -118,7 +118,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job15_DragBuysAndPlacesATowerOnlyWhereItLeavesARoute()
+	public void DragBuysAndPlacesATowerOnlyWhereItLeavesARoute()
 	{
 		ToBattle(1);
 		Wait(1);
@@ -174,7 +174,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job16_TowersShootEnemiesInRangeAndKillsPay()
+	public void TowersShootEnemiesInRangeAndKillsPay()
 	{
 		ToBattle(1);
 		// An EMP by the entry drops shields; a gun further on shoots.
@@ -205,7 +205,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job17_SelectUpgradeAndSellATower()
+	public void SelectUpgradeAndSellATower()
 	{
 		ToBattle(1);
 		Place(Gun, 3, 7);
@@ -242,7 +242,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job18_HudCountsCashAndGreysOutUnaffordableTowers()
+	public void HudCountsCashAndGreysOutUnaffordableTowers()
 	{
 		ToBattle(1);
 		Wait(1);
@@ -261,7 +261,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job19_PauseOptionsAndFastForward()
+	public void PauseOptionsAndFastForward()
 	{
 		ToBattle(1);
 		Wait(16);
@@ -304,7 +304,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job20_LosingTheLastLifeFailsAndTheLastWaveWins()
+	public void LosingTheLastLifeFailsAndTheLastWaveWins()
 	{
 		// A saved battle with one life: the first escape fails the level.
 		SavedBattle(1, 0, 1, 1600);
@@ -340,7 +340,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job21_ScoreScreenCountsUpDropsMedalsAndKeepsTheBest()
+	public void ScoreScreenCountsUpDropsMedalsAndKeepsTheBest()
 	{
 		PlayShortLevel1(Common.LEVEL_END_SCENE);
 		int life = ScoreBoard.GetLife(), cash = ScoreBoard.GetBankBalance();
@@ -359,7 +359,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job22_NextOpensTheNextMissionAndRestartReplays()
+	public void NextOpensTheNextMissionAndRestartReplays()
 	{
 		// After a loss the next level stays locked; Restart replays the battle.
 		SavedBattle(1, 0, 1, 1600);
@@ -382,7 +382,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job23_TowersWavesLifeAndCashSurviveARestart()
+	public void TowersWavesLifeAndCashSurviveARestart()
 	{
 		ToBattle(1);
 		Place(Gun, 3, 7);
@@ -407,7 +407,7 @@ public class BattleJobTests : Harness
 	}
 
 	[Fact]
-	public void Job24_CoinOfAKillPaysWhenTappedElseBlinksAndExpires()
+	public void CoinOfAKillPaysWhenTappedElseBlinksAndExpires()
 	{
 		ToBattle(1);
 		Place(Gun, 3, 7);

@@ -1,14 +1,14 @@
-// Jobs 1 to 12 of shared/JOBS.md, started from the intro as a user starts them.
+// The menus and the screens they open, started from the intro as a user starts them.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static Xunit.Assert;
 
-public class MenuJobTests : Harness
+public class MenuTests : Harness
 {
 	[Fact]
-	public void Job01_IntroShowsCompanyCaptionAndNameThenTheMenu()
+	public void IntroShowsCompanyCaptionAndNameThenTheMenu()
 	{
 		Boot();
 		Wait(0.1f);
@@ -24,7 +24,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job02_BootRestoresProgressKeepsOneGameAndPlaysMusic()
+	public void BootRestoresProgressKeepsOneGameAndPlaysMusic()
 	{
 		Save(("UNLOCKED_LEVEL", 4), ("ScoreEarnedOfLevel_2", 12345), ("MedalsEarnedOfLevel_2", 2), ("UserName", "Ann"));
 		BootToMenu();
@@ -36,7 +36,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job03_ScreenSizeChoosesPhoneOrTabletLayout()
+	public void ScreenSizeChoosesPhoneOrTabletLayout()
 	{
 		Save(("UserName", "Ann"), ("UNLOCKED_LEVEL", 2));
 		BootToMenu();
@@ -51,7 +51,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job04_RatePromptEveryFifteenthLaunchUntilRatedOrRefused()
+	public void RatePromptEveryFifteenthLaunchUntilRatedOrRefused()
 	{
 		Save(("MenuSceneLaunchCounter", 14));
 		BootToMenu();
@@ -85,7 +85,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job05_PlayAsksForANameOnceAndSavesIt()
+	public void PlayAsksForANameOnceAndSavesIt()
 	{
 		Save(("UserName", "   "));
 		BootToMenu();
@@ -105,7 +105,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job06_LevelSelectionLocksPagesAndOpensUnlockedLevels()
+	public void LevelSelectionLocksPagesAndOpensUnlockedLevels()
 	{
 		Save(("UserName", "Ann"), ("UNLOCKED_LEVEL", 16));
 		BootToMenu();
@@ -132,7 +132,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job07_MissionScreenShowsBriefingAndBestAndStartsByDifficulty()
+	public void MissionScreenShowsBriefingAndBestAndStartsByDifficulty()
 	{
 		Save(("UserName", "Ann"), ("UNLOCKED_LEVEL", 2), ("ScoreEarnedOfLevel_2", 5000), ("MedalsEarnedOfLevel_2", 1));
 		BootToMenu();
@@ -148,7 +148,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job08_LoadingShowsATipThenTheBattle()
+	public void LoadingShowsATipThenTheBattle()
 	{
 		Save(("UserName", "Ann"), ("UNLOCKED_LEVEL", 2));
 		BootToMenu();
@@ -168,7 +168,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job09_ResumeReopensTheSavedBattle()
+	public void ResumeReopensTheSavedBattle()
 	{
 		Save(("UserName", "Ann"));
 		BootToMenu();
@@ -187,7 +187,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job10_AchievementsListScrollsByTouchWithInertia()
+	public void AchievementsListScrollsByTouchWithInertia()
 	{
 		BootToMenu();
 		Do("click Achievements", "wait 0.1");
@@ -209,7 +209,7 @@ public class MenuJobTests : Harness
 	static float Scroll() => ((Vector2)typeof(AchievementDisplay).GetField("scrollPosition", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Get<AchievementDisplay>("AchievementDisplay"))).y;
 
 	[Fact]
-	public void Job11_HelpCreditsAndLeaderboardsOpenAndReturn()
+	public void HelpCreditsAndLeaderboardsOpenAndReturn()
 	{
 		BootToMenu();
 		foreach ((string open, string scene, string back) in new[] {
@@ -227,7 +227,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job12_LinksOpenAppThenWebAndTheFullGameStore()
+	public void LinksOpenAppThenWebAndTheFullGameStore()
 	{
 		BootToMenu();
 		Do("click Facebook", "click Twitter", "click GetFullGame");
@@ -242,7 +242,7 @@ public class MenuJobTests : Harness
 	}
 
 	[Fact]
-	public void Job24_SmallScriptsOfTheMenuScenes()
+	public void SmallScriptsOfTheMenuScenes()
 	{
 		BootToMenu();
 		Do("click Help", "wait 0.5");
