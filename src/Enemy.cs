@@ -346,8 +346,8 @@ public class Enemy : MonoBehaviour, EventListener {
             // During a re-route the current segment's start and end are kept, so the unit finishes
             // its step before switching to the new path.
             if (!isPathAlterationInProgress) {
-                startPos = path[(int)pathIndex];
-                endPos = path[(int)pathIndex + 1];
+                startPos = path[pathIndex];
+                endPos = path[pathIndex + 1];
 
                 // Waypoints are block corners; the offsets move the unit to the block's visual
                 // centre, with the height offset counted twice.
@@ -387,7 +387,7 @@ public class Enemy : MonoBehaviour, EventListener {
             MoveThroughLerp();
         }
         else if (pathIndex == (pathSize - 1)) {
-            startPos = new Vector2(path[(int)pathIndex].x + distanceToCenterOfBlock_width, path[(int)pathIndex].y + (distanceToCenterOfBlock_height * 2));
+            startPos = new Vector2(path[pathIndex].x + distanceToCenterOfBlock_width, path[pathIndex].y + (distanceToCenterOfBlock_height * 2));
             endPos = new Vector2(startPos.x + 2, startPos.y);
             MoveThroughLerp();
         }
@@ -459,7 +459,7 @@ public class Enemy : MonoBehaviour, EventListener {
     }
 
     private bool IsStillOnBestPath(int pathIndex) {
-        return radar.IsStillOnBestPath(path, (int)pathIndex);
+        return radar.IsStillOnBestPath(path, pathIndex);
     }
 
     private void VerifyIfExitedBattleField() {

@@ -9,7 +9,7 @@ public class MissionSceneContentLoader : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Needs a GameObject named "Game" that carries a Game component.
-		Game game = (Game) GameObject.Find("Game").GetComponent<Game>();
+		Game game = GameObject.Find("Game").GetComponent<Game>();
 		this.LoadScreen(this.GetMission(game.selectedLevel), this.GetObjective(game.selectedLevel));
 	}
 	
@@ -18,10 +18,10 @@ public class MissionSceneContentLoader : MonoBehaviour {
 	}
 	
 	void LoadScreen(string mission, string objective){
-		TextMesh missionContent = (TextMesh) GameObject.Find("Text_MissionTitle").GetComponent<TextMesh>();
+		TextMesh missionContent = GameObject.Find("Text_MissionTitle").GetComponent<TextMesh>();
 		missionContent.text = mission;	
 		
-		TextMesh objectiveContent = (TextMesh) GameObject.Find("Text_MissionObjective").GetComponent<TextMesh>();
+		TextMesh objectiveContent = GameObject.Find("Text_MissionObjective").GetComponent<TextMesh>();
 		objectiveContent.text = objective;
 		
 	}

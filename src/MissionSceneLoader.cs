@@ -23,7 +23,7 @@ public class MissionSceneLoader : MouseEnabledMonoBehaviour
 	}
 	
 	void OpenLevel(){
-		LevelDisplay levelDisplay = (LevelDisplay)this.gameObject.GetComponent<LevelDisplay>();
+		LevelDisplay levelDisplay = this.gameObject.GetComponent<LevelDisplay>();
 		if(levelDisplay.isThisLevelUnlocked)
 			OpenLevel(levelDisplay.thisLevel);
 	}
@@ -32,7 +32,7 @@ public class MissionSceneLoader : MouseEnabledMonoBehaviour
 	/// Does nothing when level is above game.unlockedLevel, so no caller can open a locked level.
 	/// </summary>
 	public static void OpenLevel(int level){
-		Game game = (Game) GameObject.Find ("Game").GetComponent<Game> ();
+		Game game = GameObject.Find ("Game").GetComponent<Game> ();
 		if (level <= game.unlockedLevel) {
 			game.selectedLevel = level;
 			// mapNo always matches the level number, and the status marks a fresh start rather

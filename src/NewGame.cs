@@ -30,7 +30,7 @@ public class NewGame : MouseEnabledMonoBehaviour
 			OptionsOpener.optionsScreenInstance = null;
 		}
 		
-				Game game = (Game)GameObject.Find ("Game").GetComponent<Game> ();
+				Game game = GameObject.Find ("Game").GetComponent<Game> ();
 
 				// With -1, the difficulty already stored on the Game is kept.
 				if (difficultyLevel != -1) {
