@@ -138,9 +138,7 @@ using System.Collections;
 			}
 			
 			int FindFCost(Node nextNode){
-				int fCost;
-				fCost = nextNode.gCost + nextNode.hCost;
-				return fCost;
+				return nextNode.gCost + nextNode.hCost;
 			}
 			
 			/// <summary>

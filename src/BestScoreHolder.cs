@@ -6,8 +6,7 @@ public class BestScoreHolder {
 	/// Reads the stored best score of one level from GameState.
 	/// </summary>
 	public int GetBestScore(int level){
-		int bestScore = GameState.GetInstance().LoadBestScoreEarnedOfLevel(level);
-		return bestScore;
+		return GameState.GetInstance().LoadBestScoreEarnedOfLevel(level);
 	}
 	
 	public void UpdateBestScore(int bestScore, int level){

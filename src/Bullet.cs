@@ -82,8 +82,7 @@ public class Bullet : MonoBehaviour {
 					// Bomber types first drop along -z for 0.6 s divided by the fast-forward
 					// factor (0.2 s at 3x), remembering the enemy direction, then fly toward that
 					// fixed point.
-					float dt = Time.deltaTime;
-					zDist = zDist + dt;
+					zDist = zDist + Time.deltaTime;
 					if (zDist < 0.6f / FastForwardFactor()) {
 						firing_direction = new Vector3(0, 0, -1.1f);
 						if (enemy != null)enemyPosBomber = (enemy.transform.position - transform.position).normalized;

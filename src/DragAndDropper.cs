@@ -299,12 +299,10 @@ public class DragAndDropper : MonoBehaviour {
 		// Child lookups are cached for the current clone. DisableRange nulls them so the next
 		// clone finds its own children.
 		if (gunRange == null) {
-			Transform cc = gunPrefabClone.transform.Find ("Range");
-			gunRange = cc.gameObject;
+			gunRange = gunPrefabClone.transform.Find ("Range").gameObject;
 			gunRange.renderer.enabled = true;
 			
-			Transform ccsell = gunPrefabClone.transform.Find ("Range/SellPlate");
-			sellText = ccsell.gameObject;
+			sellText = gunPrefabClone.transform.Find ("Range/SellPlate").gameObject;
 			sellText.renderer.enabled = false;
 			
 			Transform c = gunPrefabClone.transform.Find ("Range/UpgradePlate1");
@@ -337,16 +335,15 @@ public class DragAndDropper : MonoBehaviour {
 	
 	private void PositionInsideGrid (Vector3 currentPos)
 	{
-		Vector2 vec = new Vector2 (currentPos.x, currentPos.y);
-		Vector2 result = scene.GetRadar ().ConvertFromNativeToGeneric (vec);
+		Vector2 cell = scene.GetRadar ().ConvertFromNativeToGeneric (new Vector2 (currentPos.x, currentPos.y));
 		
-		currentPos.x = -Radar.NATIVE_FIELD_WIDTH_HALF + Radar.NATIVE_TO_GENERIC_RATIO_WIDTH * result.x + halfWidthOfBlock;
+		currentPos.x = -Radar.NATIVE_FIELD_WIDTH_HALF + Radar.NATIVE_TO_GENERIC_RATIO_WIDTH * cell.x + halfWidthOfBlock;
 		if (EVRAREXVariables.isTablet) {
-			currentPos.y = -Radar.NATIVE_FIELD_HEIGHT_HALF + Radar.NATIVE_TO_GENERIC_RATIO_HEIGHT * result.y + halfHeightOfBlock;
+			currentPos.y = -Radar.NATIVE_FIELD_HEIGHT_HALF + Radar.NATIVE_TO_GENERIC_RATIO_HEIGHT * cell.y + halfHeightOfBlock;
 		} else {
 			// On phone, the cell row is shifted up by two rows before it is converted back to
 			// native units.
-			currentPos.y = -Radar.NATIVE_FIELD_HEIGHT_HALF + Radar.NATIVE_TO_GENERIC_RATIO_HEIGHT * (result.y + 2) + halfHeightOfBlock;
+			currentPos.y = -Radar.NATIVE_FIELD_HEIGHT_HALF + Radar.NATIVE_TO_GENERIC_RATIO_HEIGHT * (cell.y + 2) + halfHeightOfBlock;
 		}
 		
 		currentPos.z = Radar.TOWER_Z_LOC;

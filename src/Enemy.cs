@@ -103,8 +103,7 @@ public class Enemy : MonoBehaviour, EventListener {
             aliveLandEnemyScripts.Add(this);
         }
 
-        Transform t = this.gameObject.transform.Find("BODY");
-        body = t.gameObject;
+        body = this.gameObject.transform.Find("BODY").gameObject;
         if (type == TYPE6 || type == TYPE1 || type == TYPE12 || type == TYPE7) {
             sm = UIGoodies.FindSpriteManager("SM_EnemySet1");
         }
@@ -603,8 +602,7 @@ public class Enemy : MonoBehaviour, EventListener {
 
     private void AlterHealthBar(int prevStrength) {
         if (healthBarGameObject == null) {
-            Transform t = this.gameObject.transform.Find("HealthBar");
-            healthBarGameObject = t.gameObject;
+            healthBarGameObject = this.gameObject.transform.Find("HealthBar").gameObject;
         }
         Vector3 t_localScale = healthBarGameObject.transform.localScale;
 

@@ -32,8 +32,7 @@ public class FontManager : MonoBehaviour
 
 	bool isHighRes()
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	private Font fontType1;

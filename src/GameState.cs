@@ -578,11 +578,9 @@ public class GameState : MonoBehaviour, EventListener
 		
 		cashNonRedeemable = PlayerPrefs.GetInt(CASH_NONREDEEMABLE);
 		
-		int result = PlayerPrefs.GetInt (HASDATATORESUME);
-
 		// Only a stored 1 means the level can be resumed. A missing key reads as 0, which means
 		// false.
-		hasDataToResume = result == 1 ? true : false;
+		hasDataToResume = PlayerPrefs.GetInt (HASDATATORESUME) == 1 ? true : false;
 
 		data1 = PlayerPrefs.GetInt (DATA1);
 		
@@ -675,8 +673,7 @@ public class GameState : MonoBehaviour, EventListener
 	/// </summary>
 	private void RestoreVector3Array(string key, ref Vector3[] arrayToRestore, int arrayReference) {
 		if(arrayReference > 0){
-			Vector3[] tmpVector3Array = GetVector3Array(key, arrayReference);
-			CopyArray(tmpVector3Array, ref arrayToRestore);
+			CopyArray(GetVector3Array(key, arrayReference), ref arrayToRestore);
 		}
 	}
 

@@ -51,10 +51,9 @@ public class LevelSelectionContentDisplayer : MonoBehaviour {
 	/// </summary>
 	void Start () 
 	{
-		GameObject go = GameObject.Find("Game");
-		Game gameFunctions  = go.GetComponent<Game>();
+		Game game = GameObject.Find("Game").GetComponent<Game>();
 		
-		unlockedLevelNo = gameFunctions.unlockedLevel;
+		unlockedLevelNo = game.unlockedLevel;
 		
 		// For example, unlocked level 15 gives page 1, 16 gives page 2 and 45 gives page 3. The
 		// result is then clamped to 1..3.

@@ -6,8 +6,7 @@ public struct MedalsHolder {
 	/// Reads the stored medal count of one level from GameState.
 	/// </summary>
 	public int GetMedalRating(int level){
-		int medalRating = GameState.GetInstance().LoadMedalsEarnedOfLevel(level);
-		return medalRating;
+		return GameState.GetInstance().LoadMedalsEarnedOfLevel(level);
 	}
 	
 	public void UpdateMedalRating(int rating, int level){

@@ -11,11 +11,10 @@ public class OpenHelpScene : MouseEnabledMonoBehaviour {
 	}
 	
 	public override void MouseClicked(GameObject hitGO){
-		GameObject gameObject = GameObject.Find ("Game");
-		Game gameParent = gameObject.GetComponent<Game>();
+		Game game = GameObject.Find ("Game").GetComponent<Game>();
 		// Needs an object named Game, and stores the menu as its previousScene before opening
 		// help.
-		gameParent.previousScene = Common.MENU_SCENE;
+		game.previousScene = Common.MENU_SCENE;
 		Application.LoadLevel(Common.HELP_SCENE);
     }
 }

@@ -92,8 +92,7 @@ public class Radar : EventListener
 
     public Vector2[] FindBestPath(bool isTemp)
     {
-        Vector2[] path = FindBestPath(iStartLoc, isTemp);
-        return path;
+        return FindBestPath(iStartLoc, isTemp);
     }
 
     public Vector2[] GetBestPath()
@@ -259,38 +258,36 @@ public class Radar : EventListener
         aStarSetup.TowerRemoved(ConvertFromNativeToGeneric(towerLoc));
     }
 
-    public void PrintPath(string str, Vector2[] path)
+    public void PrintPath(string label, Vector2[] path)
     {
-        string str1 = str;
         if (path != null)
         {
             for (int i = 0; i < path.Length; i++)
             {
-                str1 += " (" + path[i].x + ", " + path[i].y + ")";
+                label += " (" + path[i].x + ", " + path[i].y + ")";
             }
         }
         else
         {
-            str1 += " empty";
+            label += " empty";
         }
-        Debug.Log(str1);
+        Debug.Log(label);
     }
 
-    public void PrintPath(string str, Node[] path)
+    public void PrintPath(string label, Node[] path)
     {
-        string str1 = str;
         if (path != null)
         {
             for (int i = 0; i < path.Length; i++)
             {
-                str1 += " (" + path[i].location.x + ", " + path[i].location.y + ")";
+                label += " (" + path[i].location.x + ", " + path[i].location.y + ")";
             }
         }
         else
         {
-            str1 += " empty";
+            label += " empty";
         }
-        Debug.Log(str1);
+        Debug.Log(label);
     }
 
     /// <summary>

@@ -14,8 +14,7 @@ public class StringUtil {
       int lineLength = 0;
       string newSentence = string.Empty;
       string[] arrWords = sentence.Split(new char[]{' '});
-      foreach(var i in arrWords) {
-         var word = i;
+      foreach(var word in arrWords) {
          lineLength += word.Length + 1;
          if (lineLength >= maxLength) {
            newSentence += "\n";
