@@ -7,12 +7,12 @@ public class BestScoreDisplay : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject gameObject = GameObject.Find("Game");
+		GameObject gameGO = GameObject.Find("Game");
 		GameObject bestScoreLabel = GameObject.Find("Text_BestScore");
 		GameObject totalMedalsLabel = GameObject.Find("Text_TotalMedals");
-		Game game = gameObject.GetComponent<Game>();
+		Game game = gameGO.GetComponent<Game>();
 		
-		int bestScore = game.bestScoreHodler.GetBestScore(game.selectedLevel);
+		int bestScore = game.bestScoreHolder.GetBestScore(game.selectedLevel);
 		int medals = game.medalsHolder.GetMedalRating(game.selectedLevel);
 		// A negative stored value is shown as 0.
 		if(bestScore < 0){bestScore = 0;}

@@ -23,8 +23,8 @@ public class Bullet : MonoBehaviour {
     private static float fastForwardFactor3x = 1f;
     private static float fastForwardFactor2x = 1f;
 	
-	private float zDist = 0f;
-	private Vector3 enemyPosBomber;
+	private float dropTimer = 0f;
+	private Vector3 bomberTargetDirection;
 
 	void Update () {
 		// Paused or pooled bullets neither age nor move, so lifetimes count only unpaused time.
@@ -82,15 +82,15 @@ public class Bullet : MonoBehaviour {
 					// Bomber types first drop along -z for 0.6 s divided by the fast-forward
 					// factor (0.2 s at 3x), remembering the enemy direction, then fly toward that
 					// fixed point.
-					zDist = zDist + Time.deltaTime;
-					if (zDist < 0.6f / FastForwardFactor()) {
+					dropTimer = dropTimer + Time.deltaTime;
+					if (dropTimer < 0.6f / FastForwardFactor()) {
 						firing_direction = new Vector3(0, 0, -1.1f);
-						if (enemy != null)enemyPosBomber = (enemy.transform.position - transform.position).normalized;
+						if (enemy != null)bomberTargetDirection = (enemy.transform.position - transform.position).normalized;
 					} else {
 						// Speed compounds by 1.1 every frame after the drop, so acceleration
 						// depends on frame rate; PrepareToDispatch resets it for reuse.
 						speed = speed * 1.1f;
-						firing_direction = enemyPosBomber;
+						firing_direction = bomberTargetDirection;
 					}
 				}
 				// Points the sprite's local x axis along travel before moving.
@@ -202,7 +202,7 @@ public class Bullet : MonoBehaviour {
 		// Bombers speed up during flight, so their speed is restored from the base constant on
 		// each dispatch.
 		if (type == Tower.TYPE19 || type == Tower.TYPE20) {
-			zDist = 0f;
+			dropTimer = 0f;
 			if (type == Tower.TYPE19)
 				speed = TowerDepot.SPEED_BULLET_BOMBER_MEDIUM;
 			if (type == Tower.TYPE20)

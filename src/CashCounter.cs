@@ -3,8 +3,8 @@ using UnityEngine;
 public class CashCounter : MonoBehaviour {
 
 	public GameObject text3d;
-	public int value1;
-	public int value2;
+	public int currentValue;
+	public int targetValue;
 
 	private int divisionFactor = 20;
 
@@ -24,17 +24,17 @@ public class CashCounter : MonoBehaviour {
 
 
 	/// <summary>
-	/// The counter moves one step per frame toward value2. It stops once it reaches or passes
-	/// value2.
+	/// The counter moves one step per frame toward targetValue. It stops once it reaches or passes
+	/// targetValue.
 	/// </summary>
 	void Update () {
 
 		if (isStartCounter) {
 				// incrementing the cash value.
-				if (isValueIncrementing && value1 < value2) {
+				if (isValueIncrementing && currentValue < targetValue) {
 					textMesh.text = GetNextValue ();						
 				} // decrement the cash value
-				else if (!isValueIncrementing && value1 > value2) {
+				else if (!isValueIncrementing && currentValue > targetValue) {
 						textMesh.text = GetNextValue ();
 				} 
 				// stop the counter if actual-value and expected value are same.
@@ -48,9 +48,9 @@ public class CashCounter : MonoBehaviour {
 	// do the addition till the value is exceeded/reached.
 	private string GetNextValue ()
 	{
-		// The step can overshoot value2. StopCounter then shows exactly value2.
-		value1 += additionFactor;
-		return value1.ToString ();
+		// The step can overshoot targetValue. StopCounter then shows exactly targetValue.
+		currentValue += additionFactor;
+		return currentValue.ToString ();
 	}
 
 	// Start the counter .
@@ -61,15 +61,15 @@ public class CashCounter : MonoBehaviour {
 
 		// When the two values are equal the counter counts down, and the first Update stops it
 		// straight away.
-		if (value1 < value2) {
+		if (currentValue < targetValue) {
 				isValueIncrementing = true;
 		}
 
-		textMesh.text = value1.ToString ();
+		textMesh.text = currentValue.ToString ();
 		// Integer division gives about 20 frames of counting. For example, 100 to 500 gives a step
 		// of 20. A gap smaller than 20 gives 0, so the step is forced to 1 or -1 to keep it
 		// moving.
-		additionFactor = (value2 - value1) / divisionFactor;
+		additionFactor = (targetValue - currentValue) / divisionFactor;
 		if (additionFactor == 0) {
 				additionFactor = isValueIncrementing ? 1 : -1;
 		}
@@ -88,7 +88,7 @@ public class CashCounter : MonoBehaviour {
 	{
  		audio.loop = false;
 		isStartCounter = false;
-		textMesh.text = value2.ToString ();
+		textMesh.text = targetValue.ToString ();
 		// Destroying the object also ends its looping audio, so the counter runs only once.
 		Destroy (gameObject);
 	}

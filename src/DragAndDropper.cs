@@ -34,7 +34,7 @@ public class DragAndDropper : MonoBehaviour {
 	/// </summary>
 	private Vector3 prevPos = new Vector3(9999, 9999, 9999);
 	public static bool isDragInProgress = false;
-	float t2 = 0.0f;
+	float menuSlideTime = 0.0f;
 	
 	private GameObject gunRange;
 	private GameObject sellText;
@@ -96,18 +96,18 @@ public class DragAndDropper : MonoBehaviour {
 	private void HandleInventoryMenuMovement ()
 	{
 		if (canMoveOutMenu) {
-			t2 += Time.deltaTime;
+			menuSlideTime += Time.deltaTime;
 			MoveOutInventoryBoard ();
 			isMenuAvailable = false;
-			if (t2 > 1.0f) {
+			if (menuSlideTime > 1.0f) {
 				canMoveInMenu = false;
 				canMoveOutMenu = false;
-				t2 = 0.0f;
+				menuSlideTime = 0.0f;
 				ChangeMenuButtonMaterial (menuOpenButtonSkin);
 				inventoryBoard.transform.position = inventoryBoardHiddenPosition;
 			}
 		} else if (canMoveInMenu) {
-			t2 = 0;
+			menuSlideTime = 0;
 			MoveInInventoryBoard ();
 			canMoveInMenu = false;
 			canMoveOutMenu = false;
@@ -253,11 +253,11 @@ public class DragAndDropper : MonoBehaviour {
 			Camera cam = Camera.main;
 			Ray ray = cam.ScreenPointToRay (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 0.7f));
 			
-			RaycastHit[] rchts = Physics.RaycastAll (ray, Mathf.Infinity);
+			RaycastHit[] fieldHits = Physics.RaycastAll (ray, Mathf.Infinity);
 			int i = 0;
-			for (; i < rchts.Length; i++) {
-				if (rchts [i].collider.gameObject.name == "Hidden_BattleField_prefab") {
-					currentPos = rchts [i].point;
+			for (; i < fieldHits.Length; i++) {
+				if (fieldHits [i].collider.gameObject.name == "Hidden_BattleField_prefab") {
+					currentPos = fieldHits [i].point;
 					break;
 				}
 			}
@@ -305,13 +305,13 @@ public class DragAndDropper : MonoBehaviour {
 			sellText = gunPrefabClone.transform.Find ("Range/SellPlate").gameObject;
 			sellText.renderer.enabled = false;
 			
-			Transform c = gunPrefabClone.transform.Find ("Range/UpgradePlate1");
-			upgradeText1 = c.gameObject;
+			Transform upgradePlate = gunPrefabClone.transform.Find ("Range/UpgradePlate1");
+			upgradeText1 = upgradePlate.gameObject;
 			upgradeText1.renderer.enabled = false;
 			
-			c = gunPrefabClone.transform.Find ("Range/UpgradePlate2");
-			if (c != null) {
-				upgradeText2 = c.gameObject;
+			upgradePlate = gunPrefabClone.transform.Find ("Range/UpgradePlate2");
+			if (upgradePlate != null) {
+				upgradeText2 = upgradePlate.gameObject;
 				upgradeText2.renderer.enabled = false;
 			}
 		}
@@ -430,9 +430,9 @@ public class DragAndDropper : MonoBehaviour {
 		return isDeployable (gunType) && Enemy.IsReRoutePossible (gunPrefabClone.transform.position);
 	}
 	
-	private bool IsPartOfBestPath (Vector3 vector3)
+	private bool IsPartOfBestPath (Vector3 pos)
 	{
-		return (scene.GetRadar ().IsPartOfBestPath (vector3));
+		return (scene.GetRadar ().IsPartOfBestPath (pos));
 	}
 	
 	private bool IsNonWalkable (Vector3 pos)

@@ -59,7 +59,7 @@ public class Enemy : MonoBehaviour, EventListener {
     /// are removed in DestroyMeWithoutExplosion, so every removal path must go through it.
     /// </summary>
     static ArrayList aliveLandEnemyScripts = new ArrayList();
-    private float x, y;
+    private float segmentDeltaX, segmentDeltaY;
     bool hasEmpSpeedActivated = false;
     public bool isShieldDown = false;
 
@@ -365,19 +365,19 @@ public class Enemy : MonoBehaviour, EventListener {
                 if (back == initVector) {
                     back = new Vector2(0.75f, GetY(type));
                 }
-                // Picks the facing from the previous segment's direction (x, y from
-                // MoveThroughLerp); a vertical move overrides a horizontal one because it is
-                // checked last.
-                if (x > 0) {
+                // Picks the facing from the previous segment's direction (segmentDeltaX,
+                // segmentDeltaY from MoveThroughLerp); a vertical move overrides a horizontal one
+                // because it is checked last.
+                if (segmentDeltaX > 0) {
                     offset = right;
                 }
-                if (x < 0) {
+                if (segmentDeltaX < 0) {
                     offset = left;
                 }
-                if (y > 0) {
+                if (segmentDeltaY > 0) {
                     offset = back;
                 }
-                if (y < 0) {
+                if (segmentDeltaY < 0) {
                     offset = front;
                 }
 
@@ -398,14 +398,14 @@ public class Enemy : MonoBehaviour, EventListener {
         }
     }
     void MoveThroughLerp() {
-        x = endPos.x - startPos.x;
-        y = endPos.y - startPos.y;
+        segmentDeltaX = endPos.x - startPos.x;
+        segmentDeltaY = endPos.y - startPos.y;
         // t grows by speed per second, so speed is segments per second: at speed 1.5 and
         // fastForwardFactor 2 one segment takes about 0.33 s.
         if (t < 1) {
             t = t + Time.deltaTime * speed * fastForwardFactor;
-            Vector2 initialLerp_V2 = Vector2.Lerp(startPos, endPos, t);
-            this.transform.position = new Vector3(initialLerp_V2.x, initialLerp_V2.y, enemyZLoc);
+            Vector2 lerpedPos = Vector2.Lerp(startPos, endPos, t);
+            this.transform.position = new Vector3(lerpedPos.x, lerpedPos.y, enemyZLoc);
         }
         else {
             // Keeps the remainder, e.g. t = 1.08 becomes 0.08 on the next segment. This frame does
@@ -517,9 +517,9 @@ public class Enemy : MonoBehaviour, EventListener {
         }
     }
 
-    private void ReduceSpeedIfEMPAttack(int strength) {
+    private void ReduceSpeedIfEMPAttack(int empStrength) {
         if (!hasEmpSpeedActivated) {
-            towerSpecificEMPLimit = strength;
+            towerSpecificEMPLimit = empStrength;
             speed = speed * 0.5f;
             hasEmpSpeedActivated = true;
         }
@@ -538,10 +538,10 @@ public class Enemy : MonoBehaviour, EventListener {
         }
     }
 
-    private void DisableShieldIfEMPAttack(int strength) {
+    private void DisableShieldIfEMPAttack(int empStrength) {
         // A second EMP hit while the shield is down neither extends nor restarts the timer.
         if (!hasEmpSpeedActivated) {
-            towerSpecificEMPLimit = strength;
+            towerSpecificEMPLimit = empStrength;
             isShieldDown = true;
             hasEmpSpeedActivated = true;
             Scene.GetScene().GetExplosionPool().IgniteEMP_Sparks(this.gameObject);
@@ -561,17 +561,17 @@ public class Enemy : MonoBehaviour, EventListener {
     }
 
     private void CreateEMP_ElecBolt(GameObject towerGO) {
-        Transform FireEmpBoltFromTrans = towerGO.transform.parent.FindChild("BASE/TOP/nozzle");
+        Transform nozzle = towerGO.transform.parent.FindChild("BASE/TOP/nozzle");
 
-        GameObject t_empBolt = (GameObject)GameObject.Instantiate(Scene.GetScene().GetExplosionPool().empEnemyConnector, FireEmpBoltFromTrans.position, Quaternion.identity);
+        GameObject t_empBolt = (GameObject)GameObject.Instantiate(Scene.GetScene().GetExplosionPool().empEnemyConnector, nozzle.position, Quaternion.identity);
         LineRenderer empBolt = t_empBolt.GetComponent<LineRenderer>();
-        empBolt.SetPosition(0, FireEmpBoltFromTrans.position);
+        empBolt.SetPosition(0, nozzle.position);
 
         // Clears any previous bolt before storing the new one so only one exists per enemy.
         RemoveEMP_ElectricBolt();
 
         myEmpBolt = empBolt;
-        fireEmpBoltFromTrans = FireEmpBoltFromTrans;
+        fireEmpBoltFromTrans = nozzle;
 
         UpdateEMP_ElectricBolt(empBolt, fireEmpBoltFromTrans.position);
         // The bolt is a short flash: it is destroyed after 0.2 s even while still in range.

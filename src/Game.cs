@@ -28,7 +28,7 @@ public class Game : MonoBehaviour {
 	
 	public int mapNo = 1;
 	
-	public BestScoreHolder bestScoreHodler = new BestScoreHolder(); 
+	public BestScoreHolder bestScoreHolder = new BestScoreHolder(); 
 	public MedalsHolder medalsHolder = new MedalsHolder();
 	private EventNotifier gameNotifier = new EventNotifier();
 	
@@ -86,7 +86,7 @@ public class Game : MonoBehaviour {
 	
 	void LoadPoints() 
 	{
-		bestScoreHodler = GameState.GetInstance().bestScoreHolder;	//Game uses restored instance
+		bestScoreHolder = GameState.GetInstance().bestScoreHolder;	//Game uses restored instance
 		medalsHolder = GameState.GetInstance().medalsHolder;
 	}
 	

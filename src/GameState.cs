@@ -671,21 +671,21 @@ public class GameState : MonoBehaviour, EventListener
 	/// <summary>
 	/// A counter of zero skips the restore, leaving the in-memory array as it is.
 	/// </summary>
-	private void RestoreVector3Array(string key, ref Vector3[] arrayToRestore, int arrayReference) {
-		if(arrayReference > 0){
-			CopyArray(GetVector3Array(key, arrayReference), ref arrayToRestore);
+	private void RestoreVector3Array(string key, ref Vector3[] arrayToRestore, int vectorCount) {
+		if(vectorCount > 0){
+			CopyArray(GetVector3Array(key, vectorCount), ref arrayToRestore);
 		}
 	}
 
 	/// <summary>
-	/// Reads arrayReference triplets from the stored float array. Element i is taken from floats
-	/// 3i, 3i+1 and 3i+2, so the stored array must hold at least 3 × arrayReference floats.
+	/// Reads vectorCount triplets from the stored float array. Element i is taken from floats
+	/// 3i, 3i+1 and 3i+2, so the stored array must hold at least 3 × vectorCount floats.
 	/// </summary>
-	private Vector3[] GetVector3Array(string key, int arrayReference){
+	private Vector3[] GetVector3Array(string key, int vectorCount){
 		float[] floatArray = PlayerPrefsX.GetFloatArray (key);
-		Vector3[] vector3Array = new Vector3[arrayReference];
+		Vector3[] vector3Array = new Vector3[vectorCount];
 		int index = 0;
-		for (int i = 0; i < arrayReference;i++){
+		for (int i = 0; i < vectorCount;i++){
 			Vector3 v = new Vector3 (floatArray [index], floatArray [index+1], floatArray [index+2]);
 			index += 3;
 			vector3Array[i] = v;

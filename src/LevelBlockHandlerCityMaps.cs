@@ -58,27 +58,26 @@ public class LevelBlockHandlerCityMaps : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// colomnNum is compared with the y coordinate, so it selects the one cell of column x 0 left
-	/// open as the entry. A value outside 0 to 14 matches nothing, and all 15 cells of the column
-	/// get blocked.
+	/// entryRow is the y of the one cell of column x 0 left open as the entry. A value outside 0
+	/// to 14 matches nothing, and all 15 cells of the column get blocked.
 	/// </summary>
-	private void BlockFirstColumnExceptEntryColumn ( int colomnNum ) {
+	private void BlockFirstColumnExceptEntryRow ( int entryRow ) {
 		for(int i = 0; i <= 14; i++){
-			// Example: colomnNum 9 blocks (0,0) to (0,8) and (0,10) to (0,14), 14 cells, and
+			// Example: entryRow 9 blocks (0,0) to (0,8) and (0,10) to (0,14), 14 cells, and
 			// leaves (0,9) open.
-			if(i != colomnNum) {
+			if(i != entryRow) {
 				radar.SetAsNonWalkableGeneric( new Vector2(0.0f, i) );	
 			}
 		}
 	}
 
 	/// <summary>
-	/// Works like the entry helper but on column x 19. colomnNum is the y of the exit cell left
+	/// Works like the entry helper but on column x 19. exitRow is the y of the exit cell left
 	/// open.
 	/// </summary>
-	private void BlockLastColumnExceptExitColumn ( int colomnNum ) {
+	private void BlockLastColumnExceptExitRow ( int exitRow ) {
 		for(int i = 0; i <= 14; i++){
-			if(i != colomnNum) {
+			if(i != exitRow) {
 				radar.SetAsNonWalkableGeneric( new Vector2(19.0f, i) );	
 			}
 		}
@@ -101,8 +100,8 @@ public class LevelBlockHandlerCityMaps : MonoBehaviour {
 
 		// The cast truncates toward zero. 9.0f gives 9, and a fractional y such as 8.6f would open
 		// row 8.
-		BlockFirstColumnExceptEntryColumn( (int) entry.y );
-		BlockLastColumnExceptExitColumn( (int) exit.y );
+		BlockFirstColumnExceptEntryRow( (int) entry.y );
+		BlockLastColumnExceptExitRow( (int) exit.y );
 	}
 
 	/// <summary>

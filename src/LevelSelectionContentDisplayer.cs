@@ -71,22 +71,22 @@ public class LevelSelectionContentDisplayer : MonoBehaviour {
 		// together with xIncr.
 		pageIncr = xIncr*6;
 		
-		float xSt = xStart;
-		float ySt = yStart;
+		float buttonX = xStart;
+		float buttonY = yStart;
 		
-		float st = 0;
+		float firstPageX = 0;
 		
 		fullPage = new GameObject(); //Children levelpage objects
 		fullPage.name = "PageParent";	//Parent fullgame object
 	
 		for(int j=0;j<3;++j){
 		
-			xSt = xStart;
-			ySt = yStart;
+			buttonX = xStart;
+			buttonY = yStart;
 			
 			GameObject levelPage = new GameObject();
 			
-			levelPage.transform.position = 	new Vector3(st + j*pageIncr,0,0);
+			levelPage.transform.position = 	new Vector3(firstPageX + j*pageIncr,0,0);
 			levelPage.name = "LevelPage"+(j+1);
 			
 			levelPage.transform.parent = fullPage.transform;
@@ -97,7 +97,7 @@ public class LevelSelectionContentDisplayer : MonoBehaviour {
 				// Button level is page*15 + i + 1; for example, page 2 (j=1), slot 0 is level 16.
 				int level = i+1+(j*LEVEL_COUNT_PER_PAGE);
 				newLevelButton.name = "Level"+level;
-				newLevelButton.transform.position = new Vector3(xSt,ySt,z);
+				newLevelButton.transform.position = new Vector3(buttonX,buttonY,z);
 					
 					
 				newLevelButton.GetComponent<LevelDisplay>().thisLevel = level;
@@ -112,13 +112,13 @@ public class LevelSelectionContentDisplayer : MonoBehaviour {
 					levelText.SetActive(false);
 				}
 			
-				xSt += xIncr;
+				buttonX += xIncr;
 				// Five buttons per row: after each multiple of 5, x resets and y moves down 4,
 				// giving three rows per page.
 				if(level%5 == 0)
 				{
-					xSt = xStart;
-					ySt += yIncr;
+					buttonX = xStart;
+					buttonY += yIncr;
 				}
 				
 				// Positions were set in world space first. Assigning transform.parent keeps world

@@ -14,10 +14,10 @@ public class MainMenuOpener : MouseEnabledMonoBehaviour {
 	
 	public override void MouseClicked (GameObject hitGO)
 	{
-		this.StartGame();
+		this.OpenMainMenu();
 	}
 	
-	void StartGame(){
+	void OpenMainMenu(){
 		// Clearing the static reference lets OptionsOpener create a fresh options screen next
 		// time.
 		if(OptionsOpener.optionsScreenInstance != null){

@@ -31,12 +31,12 @@ public class PointSystem {
 	public static int GetVictoryPoints(int level, int difficulty, string levelStatus){
 		int victoryPoints = 0;
 		if(levelStatus == Common.STATUS_SUCCESS){
-			int factor = ScoreBoard.GetBankBalanceNonRedeemable();
-			victoryPoints = factor/20;
+			int nonRedeemableBalance = ScoreBoard.GetBankBalanceNonRedeemable();
+			victoryPoints = nonRedeemableBalance/20;
 			victoryPoints = victoryPoints + 10000;
 		}else if(levelStatus == Common.STATUS_FAILURE){
-			int factor = ScoreBoard.GetBankBalanceNonRedeemable();
-			victoryPoints = factor/20;
+			int nonRedeemableBalance = ScoreBoard.GetBankBalanceNonRedeemable();
+			victoryPoints = nonRedeemableBalance/20;
 		}
 		return victoryPoints;
 	}
@@ -49,8 +49,8 @@ public class PointSystem {
 		int cashBonus = 0;
 		if(levelStatus == Common.STATUS_SUCCESS){
 			cashBonus = cash * CASH_BONUS_FACTOR;
-			float factor = cashBonus * GetDifficultyFactor(difficulty); 
-			cashBonus = (int)(cashBonus + factor);
+			float difficultyBonus = cashBonus * GetDifficultyFactor(difficulty); 
+			cashBonus = (int)(cashBonus + difficultyBonus);
 			cashBonus = cashBonus + 10000;
 		}
 		return cashBonus;

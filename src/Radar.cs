@@ -294,14 +294,14 @@ public class Radar : EventListener
     /// Blocks the cell for a moment, searches, then unblocks it. True means a tower here would
     /// leave no route, or would sit on the start cell.
     /// </summary>
-    public bool IsPartOfBestPath(Vector3 vector3)
+    public bool IsPartOfBestPath(Vector3 position)
     {
-        Vector2 vector = new Vector2(vector3.x, vector3.y);
-        if (!IsStartLoc(vector))
+        Vector2 location = new Vector2(position.x, position.y);
+        if (!IsStartLoc(location))
         {
-            scene.GetRadar().TowerAdded(vector);
+            scene.GetRadar().TowerAdded(location);
             Vector2[] testBestPath = scene.GetRadar().FindBestPath(true);
-            scene.GetRadar().TowerRemoved(vector);
+            scene.GetRadar().TowerRemoved(location);
             if (testBestPath == null)
                 return true;
         }
@@ -375,14 +375,14 @@ public class Radar : EventListener
 
         int remaining = enemyPath.Length - (enemyPathIndex + 1);
 
-        Vector2 tempEnemyPath = enemyPath[enemyPathIndex + 1];
-        Vector2 newBestPath;
+        Vector2 nextWaypoint = enemyPath[enemyPathIndex + 1];
+        Vector2 bestPathPoint;
         int i = 0;
 
         for (i = 0; i < bestPath.Length; i++)
         {
-            newBestPath = bestPath[i];
-            if ((tempEnemyPath.x == newBestPath.x) && (tempEnemyPath.y == newBestPath.y))
+            bestPathPoint = bestPath[i];
+            if ((nextWaypoint.x == bestPathPoint.x) && (nextWaypoint.y == bestPathPoint.y))
             {
                 // Equal remaining lengths ensure the inner loop cannot step past the end of
                 // enemyPath.

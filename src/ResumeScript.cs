@@ -58,8 +58,8 @@ public class ResumeScript : MouseEnabledMonoBehaviour
 						// When this option is used, user should be resuming the game from last breakout.
 						// So the resume level loading needs to be done.
 
-						GameObject gameObject = GameObject.Find ("Game");
-						Game game = gameObject.GetComponent<Game> ();
+						GameObject gameGO = GameObject.Find ("Game");
+						Game game = gameGO.GetComponent<Game> ();
 						// The Game fields must all be set before LoadLevel, because the loading
 						// scene reads them to rebuild the saved level.
 						game.levelStatus = Common.STATUS_INPROGRESS;

@@ -324,19 +324,19 @@ public class Scene : MonoBehaviour {
 		
 		sellPlateGameObject.renderer.enabled = false;
 		
-		Transform upgradePlateTransform1 = towerGameObject.transform.Find("Range/UpgradePlate1");
+		Transform upgradePlateTransform = towerGameObject.transform.Find("Range/UpgradePlate1");
 		
-		GameObject upgradePlateGameObject1 = upgradePlateTransform1.gameObject;
+		GameObject upgradePlateGameObject = upgradePlateTransform.gameObject;
 		
-		upgradePlateGameObject1.renderer.enabled = false;
+		upgradePlateGameObject.renderer.enabled = false;
 		
-		upgradePlateTransform1 = towerGameObject.transform.Find("Range/UpgradePlate2");
+		upgradePlateTransform = towerGameObject.transform.Find("Range/UpgradePlate2");
 		
-		if(upgradePlateTransform1!=null) {
+		if(upgradePlateTransform!=null) {
 		
-			upgradePlateGameObject1 = upgradePlateTransform1.gameObject;
+			upgradePlateGameObject = upgradePlateTransform.gameObject;
 		
-			upgradePlateGameObject1.renderer.enabled = false;
+			upgradePlateGameObject.renderer.enabled = false;
 		}
 		
 	}
@@ -476,40 +476,40 @@ public class Scene : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The parameter is the map number passed by InitiateScene2. The grid rows (x 0 to 19) only
+	/// mapNo is the map number passed by InitiateScene2. The grid rows (x 0 to 19) only
 	/// supply y values: start and target x are fixed at -13.2 and 12.5 in native units. A map
 	/// number outside 1 to 9 leaves both positions at zero.
 	/// </summary>
-	private void InitiateBestPathAlgorithm(int level) {
+	private void InitiateBestPathAlgorithm(int mapNo) {
 				
 		Vector2 basePosition = new Vector2();
 		Vector2 cityHallPosition = new Vector2();
 		
-		if(level==1) {
+		if(mapNo==1) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,6f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,8f));
-		} else if(level==7) {
+		} else if(mapNo==7) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,11f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,8f));			
-		} else if(level==3) {
+		} else if(mapNo==3) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,12f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,6f));
-		} else if(level==4) {
+		} else if(mapNo==4) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,8f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,8f));
-		} else if(level==6) {
+		} else if(mapNo==6) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,9f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,9f));
-		} else if(level==5) {
+		} else if(mapNo==5) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,8f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,3f));
-		} else if(level==8) {
+		} else if(mapNo==8) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,12f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,2f));
-		} else if(level==2) {
+		} else if(mapNo==2) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,7f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,4f));
-		} else if(level==9) {
+		} else if(mapNo==9) {
 			basePosition = radar.ConvertFromGenericToNative(new Vector2(0,8f));
 			cityHallPosition = radar.ConvertFromGenericToNative(new Vector2(19f,8f));
 		}
@@ -728,9 +728,9 @@ public class Scene : MonoBehaviour {
 			
 		CashCounter counter = go.GetComponent<CashCounter>();
 			
-		counter.value1 = prevCash;
+		counter.currentValue = prevCash;
 			
-		counter.value2 = currentCash;
+		counter.targetValue = currentCash;
 			
 		counter.StartCounter(GetScene().cashGT);					
 	}
@@ -842,23 +842,23 @@ public class Scene : MonoBehaviour {
 		
 	/// <summary>
 	/// Adjusts EnemyDepot.difficulty_factor after each wave, then applies it with
-	/// AdjustEnemyStrength. dp is the percentage of the escape allowance already used, e.g.
-	/// newLifeCount 15 of MAX_ALLOWED_ENEMIES_TO_ESCAPE 20 gives 25. waveNotOvach is the percentage
-	/// of waves reached, e.g. waveCount 4 of 10 gives 50.
+	/// AdjustEnemyStrength. escapesUsedPercent is the percentage of the escape allowance already
+	/// used, e.g. newLifeCount 15 of MAX_ALLOWED_ENEMIES_TO_ESCAPE 20 gives 25.
+	/// waveProgressPercent is the percentage of waves reached, e.g. waveCount 4 of 10 gives 50.
 	/// </summary>
 	private void StrengthAdjustment(int livesLostInThisWave, int newLifeCount, int waveCount ) {
 				
-		double dp = 100 - (((float)newLifeCount / (float)ScoreBoard.MAX_ALLOWED_ENEMIES_TO_ESCAPE) * 100);
+		double escapesUsedPercent = 100 - (((float)newLifeCount / (float)ScoreBoard.MAX_ALLOWED_ENEMIES_TO_ESCAPE) * 100);
 		
-		float waveNotOvach = (((float)waveCount+1)/(float)WaveDesigner.MAX_WAVE_COUNT) * 100 ;
+		float waveProgressPercent = (((float)waveCount+1)/(float)WaveDesigner.MAX_WAVE_COUNT) * 100 ;
 		
-		// At or below 80: if dp is higher than wave progress, the factor drops by 0.1, 0.2 or 0.3
-		// for one, two or more lives lost, floored at MIN_STRENGTH. Otherwise it rises by 0.1,
-		// capped at MAX_STRENGTH. No lives lost with dp above progress leaves the factor
-		// unchanged.
-		if(dp <=80 ) {
+		// At or below 80: if escapesUsedPercent is higher than wave progress, the factor drops by
+		// 0.1, 0.2 or 0.3 for one, two or more lives lost, floored at MIN_STRENGTH. Otherwise it
+		// rises by 0.1, capped at MAX_STRENGTH. No lives lost with escapesUsedPercent above
+		// progress leaves the factor unchanged.
+		if(escapesUsedPercent <=80 ) {
 			
-			if(dp > waveNotOvach) {
+			if(escapesUsedPercent > waveProgressPercent) {
 
 				if(livesLostInThisWave > 0) {				
 					

@@ -38,8 +38,8 @@ public class SceneInitializer : MouseEnabledMonoBehaviour2
 	
 		void InitializeGameScene ()
 		{	
-				GameObject gameGO = GameObject.Find ("SceneController");
-				Scene scene = gameGO.GetComponent<Scene> ();
+				GameObject sceneControllerGO = GameObject.Find ("SceneController");
+				Scene scene = sceneControllerGO.GetComponent<Scene> ();
 				scene.Initialize ();
 				// Destroying this object means Initialize runs only once from this window.
 				Destroy (this.gameObject);

@@ -28,7 +28,7 @@ public class ScoreDisplay : MonoBehaviour {
 	public int totalPoints = 0;
 	private int valueToDisplay = -1;
 	private int rating = 1;
-	private int tempValue = 0;
+	private int countStep = 0;
 	private int divisionFactor = 50;
 	private int winPoints= 0;
 	private int cashBonus = 0;
@@ -163,20 +163,20 @@ public class ScoreDisplay : MonoBehaviour {
 		// Counts up in about 50 steps of at least 1; a zero win total jumps straight to the final
 		// value and moves to the next stage.
 		if(winPoints > 0 && (valueToDisplay < winPoints)){
-				if(tempValue==0){
-					tempValue = Mathf.Max(1, winPoints/divisionFactor);
+				if(countStep==0){
+					countStep = Mathf.Max(1, winPoints/divisionFactor);
 				}
-				valueToDisplay = valueToDisplay + tempValue;  
+				valueToDisplay = valueToDisplay + countStep;  
 				winPointsGT.text = valueToDisplay.ToString();
 		}else{
 			valueToDisplay = winPoints;
 			winPointsGT.text = valueToDisplay.ToString();
 			isWinPointsProcessing = false;
 			isLifeBonusProcessing = true;
-			// -1 resets the counter for the next stage, and tempValue 0 makes the next stage
+			// -1 resets the counter for the next stage, and countStep 0 makes the next stage
 			// compute its own step.
 			valueToDisplay = -1;
-			tempValue = 0;
+			countStep = 0;
 		}
 	}
 	
@@ -184,10 +184,10 @@ public class ScoreDisplay : MonoBehaviour {
 		// Every stage checks winPoints, so if win points are zero all later stages skip the
 		// count-up and show final values.
 		if(winPoints > 0 && (valueToDisplay < lifeBonus)){
-				if(tempValue==0){
-					tempValue = Mathf.Max(1, lifeBonus/divisionFactor);
+				if(countStep==0){
+					countStep = Mathf.Max(1, lifeBonus/divisionFactor);
 				}
-				valueToDisplay = valueToDisplay + tempValue; 
+				valueToDisplay = valueToDisplay + countStep; 
 				lifeBonusGT.text = valueToDisplay.ToString();
 		}else{
 			valueToDisplay = lifeBonus;
@@ -195,16 +195,16 @@ public class ScoreDisplay : MonoBehaviour {
 			isLifeBonusProcessing = false;
 			isCashBonusProcessing = true;
 			valueToDisplay = -1;
-			tempValue = 0;
+			countStep = 0;
 		}
 	}
 	
 	void DisplayCashBonus(){
 		if(winPoints > 0 && (valueToDisplay < cashBonus)){
-				if(tempValue==0){
-					tempValue = Mathf.Max(1, cashBonus/divisionFactor);
+				if(countStep==0){
+					countStep = Mathf.Max(1, cashBonus/divisionFactor);
 				}
-				valueToDisplay = valueToDisplay + tempValue; 
+				valueToDisplay = valueToDisplay + countStep; 
 				cashBonusGT.text = valueToDisplay.ToString();
 		}else{
 			valueToDisplay = cashBonus;
@@ -212,16 +212,16 @@ public class ScoreDisplay : MonoBehaviour {
 			isCashBonusProcessing = false;
 			isTotalPointsProcessing = true;
 			valueToDisplay = -1;
-			tempValue = 0;
+			countStep = 0;
 		}
 	}
 	
 	void DisplayTotalPoints(){
 		if(winPoints > 0 && (valueToDisplay < totalPoints)){
-				if(tempValue==0){
-					tempValue = Mathf.Max(1, totalPoints/divisionFactor);
+				if(countStep==0){
+					countStep = Mathf.Max(1, totalPoints/divisionFactor);
 				}
-				valueToDisplay = valueToDisplay + tempValue; 
+				valueToDisplay = valueToDisplay + countStep; 
 				totalPointsGT.text = valueToDisplay.ToString();
 		}else{
 			valueToDisplay = totalPoints;
@@ -231,7 +231,7 @@ public class ScoreDisplay : MonoBehaviour {
 			IsTimeToStopCounterAudio = true;
 			isTimeToDisplayMedals = true;
 			valueToDisplay = -1;
-			tempValue = 0;
+			countStep = 0;
 		}
 	}
 	
@@ -277,10 +277,10 @@ public class ScoreDisplay : MonoBehaviour {
     }
 	
 	void UpdateBestScore(int totalPoints, int level){
-		int bestScore = game.bestScoreHodler.GetBestScore(level);
+		int bestScore = game.bestScoreHolder.GetBestScore(level);
 		// Only a strictly higher total counts as a new best; a tie does not.
 		if(bestScore < totalPoints){
-			game.bestScoreHodler.UpdateBestScore(totalPoints, level);
+			game.bestScoreHolder.UpdateBestScore(totalPoints, level);
 			NotifyEvent(Event_EVRAREX.BEST_SCORE_UPDATED,totalPoints,level);
 			hasBestScoreUpdated = true;
 		}

@@ -36,13 +36,13 @@ public class Sell : MonoBehaviour {
     
     private void SellTower() {
         // Assumes the tower is the grandparent of this control.
-        GameObject tower = gameObject.transform.parent.gameObject.transform.parent.gameObject;
-        Tower towerObject = tower.GetComponent<Tower>();
-        Accountant.SellTower(towerObject.GetType());
+        GameObject towerGameObject = gameObject.transform.parent.gameObject.transform.parent.gameObject;
+        Tower tower = towerGameObject.GetComponent<Tower>();
+        Accountant.SellTower(tower.GetType());
         // Notifies before Destroy because the events read the tower's position and Tower
         // component.
-        NotifyDependents(tower);
-        Destroy(tower);
+        NotifyDependents(towerGameObject);
+        Destroy(towerGameObject);
 		
     }
 
@@ -53,18 +53,18 @@ public class Sell : MonoBehaviour {
     }
 
     private void NotifyEvent(int eventType, GameObject towerGameObject) {
-        Event_EVRAREX eventTypeObj = new Event_EVRAREX();
-        eventTypeObj.type = eventType;
-        eventTypeObj.position = towerGameObject.transform.position;
+        Event_EVRAREX eventOccurred = new Event_EVRAREX();
+        eventOccurred.type = eventType;
+        eventOccurred.position = towerGameObject.transform.position;
         Tower tower = towerGameObject.GetComponent<Tower>();
-        eventTypeObj.towerType = tower.GetType();
-        NotifyEvent(eventTypeObj);
+        eventOccurred.towerType = tower.GetType();
+        NotifyEvent(eventOccurred);
     }
 
     private void NotifyEvent(int eventType) {
-        Event_EVRAREX eventTypeObj = new Event_EVRAREX();
-        eventTypeObj.type = eventType;
-        NotifyEvent(eventTypeObj);
+        Event_EVRAREX eventOccurred = new Event_EVRAREX();
+        eventOccurred.type = eventType;
+        NotifyEvent(eventOccurred);
     }
 
     private void NotifyEvent(Event_EVRAREX eventOccurred) {

@@ -27,8 +27,8 @@ public class SettingsOpener : MonoBehaviour {
 		} else {
 			if(mouseDown) {
 				mouseDown = false;
-				Camera camera = FindCamera();
-				ray = camera.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
+				Camera rayCamera = FindCamera();
+				ray = rayCamera.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
 				// RaycastAll is used so that a collider lying in front of this object does not
 				// hide the click.
 				hits = Physics.RaycastAll(ray, Mathf.Infinity);

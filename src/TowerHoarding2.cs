@@ -17,7 +17,7 @@ public class TowerHoarding2 : MonoBehaviour {
 
 	private GameObject towerRange;
 
-	private bool isTowerRangeEnabled = true;
+	private bool showRangeOnNextTap = true;
 
 	public Material upgradeTextMaterial1_Enabled;
 	public Material upgradeTextMateral1_Disabled;
@@ -46,7 +46,7 @@ public class TowerHoarding2 : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)) {
 
 			// A press elsewhere arms the release only while the range is shown, so that it hides it.
-			hasClicked = !isTowerRangeEnabled;
+			hasClicked = !showRangeOnNextTap;
 						
 			Camera cam = FindCamera();
 			
@@ -84,11 +84,11 @@ public class TowerHoarding2 : MonoBehaviour {
 						
 							// The same flag drives the range and the plates, then is flipped, so
 							// taps on the tower toggle it on and off.
-							EnableRange(isTowerRangeEnabled);
+							EnableRange(showRangeOnNextTap);
 						
-							DisplayHoardings(isTowerRangeEnabled);
+							DisplayHoardings(showRangeOnNextTap);
 						
-							isTowerRangeEnabled = !isTowerRangeEnabled;
+							showRangeOnNextTap = !showRangeOnNextTap;
 
 							z = -1;
 						
@@ -107,7 +107,7 @@ public class TowerHoarding2 : MonoBehaviour {
 						
 						DisplayHoardings(false);
 
-						isTowerRangeEnabled = true;
+						showRangeOnNextTap = true;
 					}
 			}
 		}	

@@ -201,9 +201,9 @@ public class TowerRange : MonoBehaviour {
 		}
 	}
 	
-	private void FireTower(GameObject enemy, Vector3 direction) {
+	private void FireTower(GameObject enemy, Vector3 target) {
 		
-		StartCoroutine(parentTower.Fire(enemy, direction));
+		StartCoroutine(parentTower.Fire(enemy, target));
 	}
 	
 	/// <summary>

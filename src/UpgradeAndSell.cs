@@ -56,7 +56,7 @@ public class UpgradeAndSell : MonoBehaviour {
    
    private void OpenUpgradePanel() {
       upgradePanelClone = (GameObject)Instantiate(upgradePanel_prefab); 
-      UpgradeAndSellHandler ph = upgradePanelClone.GetComponent<UpgradeAndSellHandler>();
+      UpgradeAndSellHandler handler = upgradePanelClone.GetComponent<UpgradeAndSellHandler>();
       // This assumes the clicked collider sits two levels below the tower root that holds the
       // Tower component.
       GameObject current_tower = gameObject.transform.parent.gameObject.transform.parent.gameObject;
@@ -67,15 +67,15 @@ public class UpgradeAndSell : MonoBehaviour {
          // Upgrade targets get their type set before the panel reads them: the current type plus
          // one for the main upgrade, and plus three for the alternate one.
          towerComp.upgradeTower.GetComponent<Tower>().SetType(towerComp.GetType() + Common.ONE);
-         ph.InputData(action, current_tower, towerComp.upgradeTower, null);
+         handler.InputData(action, current_tower, towerComp.upgradeTower, null);
       } else if (upgradeType == TWO_UPGRADE) {
          action = UpgradeAndSellHandler.ACTION_TWOUPGRADES;
          towerComp.upgradeTower.GetComponent<Tower>().SetType(towerComp.GetType() + Common.ONE);
          towerComp.upgradeTowerAlternate.GetComponent<Tower>().SetType(towerComp.GetType() + Common.THREE);
-         ph.InputData(action, current_tower, towerComp.upgradeTower, towerComp.upgradeTowerAlternate);
+         handler.InputData(action, current_tower, towerComp.upgradeTower, towerComp.upgradeTowerAlternate);
       } else if (upgradeType == SELL) {
          action = UpgradeAndSellHandler.ACTION_SELL;
-         ph.InputData(action, current_tower, null, null);
+         handler.InputData(action, current_tower, null, null);
       }
 
    }

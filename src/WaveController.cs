@@ -278,12 +278,12 @@ public class WaveController : MonoBehaviour {
    Wave GetNextWave(int waveNumber) {
    	// Range gives 1 to 10, and its parity picks one of the two wave sets with equal odds. The
    	// choice is made fresh for each wave number.
-   	int start = UnityEngine.Random.Range(Common.ONE, 11);
+   	int roll = UnityEngine.Random.Range(Common.ONE, 11);
    	Wave[] waves = new Wave[Common.ONE];
-   	start = start % Common.TWO;
-   	if (start == Common.ZERO) {
+   	roll = roll % Common.TWO;
+   	if (roll == Common.ZERO) {
    		waves = waves1;
-   	} else if (start == Common.ONE) {
+   	} else if (roll == Common.ONE) {
    		waves = waves2;
    	}
    	return waves[waveNumber];	   	      

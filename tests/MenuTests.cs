@@ -29,7 +29,7 @@ public class MenuTests : Harness
 		Save(("UNLOCKED_LEVEL", 4), ("ScoreEarnedOfLevel_2", 12345), ("MedalsEarnedOfLevel_2", 2), ("UserName", "Ann"));
 		BootToMenu();
 		Game game = TheGame;
-		Equal((4, 12345, 2, true), (game.unlockedLevel, game.bestScoreHodler.GetBestScore(2), game.medalsHolder.GetMedalRating(2), game.audio.isPlaying));
+		Equal((4, 12345, 2, true), (game.unlockedLevel, game.bestScoreHolder.GetBestScore(2), game.medalsHolder.GetMedalRating(2), game.audio.isPlaying));
 		Do("click Play", "wait 0.1", "click Level2", "wait 0.1");
 		Same(game, Engine.Objects.Where(o => o.name == "Game").Single().GetComponent<Game>());
 		Equal(("12345", "2"), (Text("Text_BestScore"), Text("Text_TotalMedals")));

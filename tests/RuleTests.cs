@@ -333,8 +333,8 @@ public class RuleTests : Harness
 		Crash();
 		BootToMenu();
 		state = State;
-		Equal((23456, 2, 900), (TheGame.bestScoreHodler.GetBestScore(4), TheGame.medalsHolder.GetMedalRating(4), state.cash));
-		Equal((-1, -1), (TheGame.bestScoreHodler.GetBestScore(3), TheGame.medalsHolder.GetMedalRating(3)));
+		Equal((23456, 2, 900), (TheGame.bestScoreHolder.GetBestScore(4), TheGame.medalsHolder.GetMedalRating(4), state.cash));
+		Equal((-1, -1), (TheGame.bestScoreHolder.GetBestScore(3), TheGame.medalsHolder.GetMedalRating(3)));
 		Event(Event_EVRAREX.CASH_RECEIVED, 0, 950);
 		Restart();
 		Wait(11);
