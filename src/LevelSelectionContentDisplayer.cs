@@ -90,7 +90,7 @@ public class LevelSelectionContentDisplayer : MonoBehaviour {
 			levelPage.name = "LevelPage"+(j+1);
 			
 			levelPage.transform.parent = fullPage.transform;
-			for(int i=0;i<15;++i){
+			for(int i=0;i<LEVEL_COUNT_PER_PAGE;++i){
 				GameObject newLevelButton = (GameObject)Instantiate(levelButtonPrefab);
 				levelButtonList.Add(newLevelButton);
 				
