@@ -276,8 +276,8 @@ public class DragAndDropper : MonoBehaviour {
 				CheckIfDeployable (gunType);
 			}
 			
-			// The range colour is rechecked only when the snapped position changes, so the path
-			// and balance queries do not run every frame.
+			// Covers the first drag frame, while prevPos still holds its sentinel. After that the
+			// block above rechecks the range colour on every frame.
 			if (prevPos != gunPrefabClone.transform.position) {
 				prevPos = gunPrefabClone.transform.position;
 				CheckIfDeployable (gunType);

@@ -348,8 +348,8 @@ public class Enemy : MonoBehaviour, EventListener {
                 startPos = path[pathIndex];
                 endPos = path[pathIndex + 1];
 
-                // Waypoints are block corners; the offsets move the unit to the block's visual
-                // centre, with the height offset counted twice.
+                // Waypoints are already cell centres (Radar.ConvertFromGenericToNative). The
+                // distanceToCenterOfBlock offsets are never assigned, so they stay 0 and move nothing.
                 startPos = new Vector2(startPos.x + distanceToCenterOfBlock_width, startPos.y + (distanceToCenterOfBlock_height * 2));
                 endPos = new Vector2(endPos.x + distanceToCenterOfBlock_width, endPos.y + (distanceToCenterOfBlock_height * 2));
 

@@ -226,7 +226,7 @@ public class LevelBlockHandlerCityMaps : MonoBehaviour {
 
 		BlockBoundingAreasExceptEntryAndExit( new Vector2(0.0f, 12.0f), new Vector2(19.0f, 6.0f) );
 
-		// The large block here spans x 2 to 14 between y 5 and 10, with its exact rows varying by
+		// The large block here spans x 2 to 15 between y 5 and 10, with its exact rows varying by
 		// column. Open lanes remain above it at y 11 and 12 and below it from y 3.
 		radar.SetAsNonWalkableGeneric( new Vector2(2.0f, 6.0f) );
 		radar.SetAsNonWalkableGeneric( new Vector2(2.0f, 7.0f) );

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Handles the click on the PLAY button.
-/// Opens the Loading screen.
+/// Handles a click on a button by loading the scene named in loadLevelNamed.
 /// </summary>
 public class SceneOpener : MouseEnabledMonoBehaviour
 {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Static match state shared by the whole scene. Every setter except the temporary-balance ones
-/// announces its change through the scene's event notifier.
+/// Static match state shared by the whole scene. The life, cash, non-redeemable cash and wave
+/// setters announce their change through the scene's event notifier; the others change silently.
 /// </summary>
 public class ScoreBoard {
 	

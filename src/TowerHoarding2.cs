@@ -38,8 +38,8 @@ public class TowerHoarding2 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A selection needs both the press and the release over this tower; a press elsewhere and
-	/// release here does nothing.
+	/// Showing the range needs both the press and the release over this tower; while the range is
+	/// shown, a press elsewhere arms the release so that it hides it.
 	/// </summary>
 	private void ProcessTowerHoarding() {
 		 

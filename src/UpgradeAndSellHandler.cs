@@ -104,7 +104,7 @@ public class UpgradeAndSellHandler : MonoBehaviour {
 						if(hits[z].collider.gameObject == bgButton1 && bgButton1.renderer.enabled) {
 						
 							// In sell mode Button1 is the sell button; an unaffordable upgrade tap
-							// leaves the tower alone but still closes the panel.
+							// leaves the tower alone and keeps the panel open.
 							if(action == UpgradeAndSellHandler.ACTION_SELL) {
 								
 								SellTower(tower);
